@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FreeShopDugme : MonoBehaviour
+{
+    void OnEnable()
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PustiZvukAnim : MonoBehaviour
+{
+    public int zvuk;
+    public void PustiZvukAnimacija() {
+        KontrolaZvuka.kontrolaZvuka.PustiZvukInterface(zvuk);
+    }
+}

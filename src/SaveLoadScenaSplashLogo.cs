@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SaveLoadScenaSplashLogo : MonoBehaviour {
+	
+	void OnEnable()
+	{
+		Resources.UnloadUnusedAssets ();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class pustiZvukZaBubble : MonoBehaviour {
+
+	void OnEnable()
+	{
+		KontrolaZvuka.kontrolaZvuka.PustiZvukInterface(6);
+		
+	}
+
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+public class zvukZaNovciceFidget : MonoBehaviour
+{
+    public AudioSource zvuk;
+
+    public void ZvukZaNovcic() 
+    {
+        zvuk.Play();
+    }
+
+    public void ZvukZaNovcicPokupljen()
+    {
+        zvuk.Play();
+    }
+}
