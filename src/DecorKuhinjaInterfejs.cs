@@ -207,7 +207,7 @@ public class DecorKuhinjaInterfejs : MonoBehaviour
 
             if (MisijeGlavnaKontrola.kontrolaMisija != null)
             {
-                MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission67_Change_the_way_your_kitchen_looks_at_least_once);
+                MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission67_Change_the_way_your_kitchen_looks_at_least_once, 1, 0);
             }
 
             #endregion

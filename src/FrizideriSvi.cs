@@ -19,6 +19,7 @@ public class FrizideriSvi : MonoBehaviour
 		Novcic,
 		Dijamanti,
 		Video,
+		Besplatan,
 	}
 
 	[System.Serializable]

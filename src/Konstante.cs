@@ -45,7 +45,7 @@ public class Konstante : MonoBehaviour {
 
 	public static bool ImaNet = true;
 	public enum DayType
-	{ Default, Day5, Day10, Day15, Day20, Day25, Day30, Chest1, Chest2, Chest3,ColecctStones,InstallGame1,InstallGame2,StickerCollection1,StickerCollection2,StickerCollection3,StickerCollection4,StickerCollection5,WatchVideo,Diamonds};
+	{ Default, Day5, Day10, Day15, Day20, Day25, Day30, Chest1, Chest2, Chest3,ColecctStones,InstallGame1,InstallGame2,StickerCollection1,StickerCollection2,StickerCollection3,StickerCollection4,StickerCollection5,WatchVideo,Diamonds,InLevel,Nista,StickersAlwaysOpen,Brown,Coins};
 
 	public static Vector3 pozModelaPranjeZuba = new Vector3(100f,-30f,21.15f);
 	public static Vector3 velModelaPranjeZuba = new Vector3(50f,50f,50f);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ArabicSupport;
-using UI;
 using UnityEngine.UI;
 
 public class MenjacnicaDijalog : MonoBehaviour 

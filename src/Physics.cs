@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public class Physics {
+  public static Vector3 gravity { get { return UnityEngine.Physics.gravity; } set { UnityEngine.Physics.gravity = value; } }
+
   public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) {
     if (Konstante.Chartboost) {
       Debug.Log("blokiran klik zbog chartboost");
