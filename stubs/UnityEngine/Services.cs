@@ -71,11 +71,12 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
 		public static AsyncOperation LoadLevelAsync(int index) { return SceneManager.LoadSceneAsync(index); }
 		public static AsyncOperation LoadLevelAsync(string name) { return SceneManager.LoadSceneAsync(name); }
-		/// <summary>No renderer here: the screenshot is a blank PNG of the screen's size.</summary>
+		/// <summary>No renderer here: the screenshot is a blank PNG of the screen's size. As on Android, the file name is
+		/// appended to persistentDataPath (the game passes "/MyPregnantEmma/Photo01.png").</summary>
 		public static void CaptureScreenshot(string filename) { CaptureScreenshot(filename, 1); }
 		public static void CaptureScreenshot(string filename, int superSize)
 		{
-			string put = Path.IsPathRooted(filename) ? filename : Path.Combine(persistentDataPath, filename);
+			string put = filename.StartsWith(persistentDataPath) ? filename : Path.Combine(persistentDataPath, filename.TrimStart('/'));
 			Directory.CreateDirectory(Path.GetDirectoryName(put));
 			File.WriteAllBytes(put, new Texture2D(Screen.width, Screen.height).EncodeToPNG());
 		}
