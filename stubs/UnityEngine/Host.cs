@@ -99,7 +99,7 @@ namespace UnityEngine
 		static void JedanFrejm(float seconds)
 		{
 			Time.Napreduj(seconds);
-			var skripte = GameObject.Svi.Where(g => g.activeInHierarchy && g.probudjen).SelectMany(g => g.komponente.OfType<MonoBehaviour>()).ToList();
+			var skripte = GameObject.Svi.Where(g => g.activeInHierarchy).SelectMany(g => g.komponente.OfType<MonoBehaviour>()).Where(mb => mb.probudjenoBudjenje).ToList();
 			foreach (MonoBehaviour mb in skripte)
 				if (Zivo(mb) && !mb.pokrenutStart && mb.probudjenoBudjenje) { mb.pokrenutStart = true; Poruke.Pozovi(mb, "Start"); }
 			foreach (MonoBehaviour mb in skripte) if (Zivo(mb)) Poruke.Pozovi(mb, "FixedUpdate");

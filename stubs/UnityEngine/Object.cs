@@ -88,7 +88,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> Svi = new List<GameObject>();
 		internal readonly List<Component> komponente = new List<Component>();
-		internal bool neUnistavaj, uSceni, probudjen;
+		internal bool neUnistavaj, uSceni;
 		bool aktivan = true;
 		Transform tr;
 
@@ -141,7 +141,6 @@ namespace UnityEngine
 		internal void Aktiviran()
 		{
 			if (!uSceni || Host.OdlozenoBudjenje) return;
-			probudjen = true;
 			foreach (Component c in komponente.ToList())
 				if (c is MonoBehaviour mb) mb.Probudi();
 		}
