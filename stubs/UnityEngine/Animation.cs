@@ -63,6 +63,8 @@ namespace UnityEngine
 		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
 		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return stanje; }
+		/// <summary>Each frame after Update, as Unity's animation update: OnStateUpdate of the behaviours for the state being played.</summary>
+		internal void AzurirajStanje() { if (stanje.ime != null) foreach (StateMachineBehaviour b in Behaviours.ToList()) b.OnStateUpdate(this, stanje, 0); }
 		public string CurrentState { get { return stanje.ime; } }
 		public bool IsInTransition(int layerIndex) { return false; }
 		public void Rebind() { }

@@ -115,6 +115,7 @@ namespace UnityEngine
 				}
 			}
 			Coroutine.Nastavi(false);
+			foreach (Animator a in GameObject.Svi.Where(g => g.activeInHierarchy).SelectMany(g => g.komponente.OfType<Animator>()).ToList()) if (a.enabled) a.AzurirajStanje();
 			foreach (AsyncOperation op in ucitavanja.ToList()) op.Napreduj();
 			foreach (MonoBehaviour mb in skripte) if (Zivo(mb)) Poruke.Pozovi(mb, "LateUpdate");
 			Coroutine.Nastavi(true);

@@ -379,7 +379,8 @@ namespace UnityEngine
 
 	public class ScriptableObject : Object
 	{
-		public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
+		/// <summary>A new instance; its Awake runs at once, as in Unity.</summary>
+		public static T CreateInstance<T>() where T : ScriptableObject, new() { T t = new T(); Poruke.Metod(typeof(T), "Awake", 0)?.Invoke(t, null); return t; }
 	}
 
 	/// <summary>Calls the game's message methods (Awake, Update, SendMessage targets…) by name, as Unity does.</summary>
