@@ -860,6 +860,13 @@ public class Komunikacija : MonoBehaviour {
         PozoviEclipse("DefaultShareSlike", arg);
     }
 
+	public void TumbrlShareSlike(string arg)
+    {
+		AddWatermark (arg, watermark);
+        Konstante.moguNotifikacije = false;
+        PozoviEclipse("ShareSlikeTumbrl", arg);
+    }
+
     public void PodesiTekstZaShare(string arg)
     {
         if (arg == "bojanaka") {
@@ -1003,6 +1010,10 @@ public class Komunikacija : MonoBehaviour {
 
     public void OtkaziNotifikacije() {
 		PozoviEclipse("BrisiSveNotifikacije", "sss");
+	}
+
+    public void ObrishiStareNotifikacije(string arg) {
+		OtkaziNotifikacije();
 	}
 
 	public void Toastuj(string arg) {

@@ -300,6 +300,8 @@ public class Konstante : MonoBehaviour {
 
 	public static bool prikaziSpecial=true;
 	public static bool imaUpdate=false;
+	// Tekstovi koji se upisuju u labele (level up: dupli novcici posle videa); nista ih ne puni, pa je vrednost iz imena kljuca
+	public static Dictionary<string,string> replaceStringSa = new Dictionary<string,string>{{"tridesetCoina", "30"}};
 
 	public static bool shopIzFrizidera=false;
 
