@@ -14,7 +14,7 @@ public class StickersAlbumPagesLayout : MonoBehaviour
         // This default spacing is kept when the ratio matches none of the listed cases.
         float mojRastojanjeTac = 2f;
       
-        if (StickersMain.myAspectRatio == StickersMain.AspecRatio._3_2)
+        if (StickersMain.myAspectRatio == StickersMain.AspecRatio._9_16)
         {
             mojRastojanjeTac = 1.79f;
 
