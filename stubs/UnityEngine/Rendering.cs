@@ -244,6 +244,7 @@ namespace UnityEngine
 		internal TextAsset(byte[] bytes) { sadrzaj = bytes; }
 		public string text { get { string s = System.Text.Encoding.UTF8.GetString(sadrzaj); return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s; } }
 		public byte[] bytes { get { return sadrzaj; } }
+		public override string ToString() { return text; }
 	}
 
 	public static class RenderSettings
