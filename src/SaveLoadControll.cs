@@ -170,6 +170,11 @@ public class SaveLoadControll : MonoBehaviour
 		System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 		FileStream file = File.Create (destination);
 		PlayerPrefsData data = new PlayerPrefsData();
+		data.DeviceID = SystemInfo.deviceModel;
+		data.vremeFajla = VratiFormatiranoVreme();
+		data.lvl_igraca = Konstante.level;
+		data.brojKoina = Konstante.brojKoina;
+		data.brojDijamanata = Konstante.brojDijamanata;
 
 
 		int i=0;
