@@ -51,6 +51,7 @@ namespace UnityEngine
 			scenaNaCekanju = null; scenaNaCekanjuIme = null;
 			Time.Reset(); Input.Reset(); SceneManager.Reset(); Debug.Log_.Clear(); AndroidJavaObject.Calls.Clear(); Application.Reset();
 			Application.persistentDataPath = persistentDataPath;
+			System.IO.Directory.CreateDirectory(persistentDataPath);
 			PlayerPrefs.Reset();
 		}
 
