@@ -51,6 +51,7 @@ namespace UnityEngine
 			scenaNaCekanju = null; scenaNaCekanjuIme = null;
 			Time.Reset(); Input.Reset(); SceneManager.Reset(); Debug.Log_.Clear(); AndroidJavaObject.Calls.Clear(); Application.Reset();
 			Application.persistentDataPath = persistentDataPath;
+			System.IO.Directory.CreateDirectory(persistentDataPath);
 			PlayerPrefs.Reset();
 		}
 
@@ -115,6 +116,7 @@ namespace UnityEngine
 				}
 			}
 			Coroutine.Nastavi(false);
+			foreach (Animator a in GameObject.Svi.Where(g => g.activeInHierarchy).SelectMany(g => g.komponente.OfType<Animator>()).ToList()) if (a.enabled) a.AzurirajStanje();
 			foreach (AsyncOperation op in ucitavanja.ToList()) op.Napreduj();
 			foreach (MonoBehaviour mb in skripte) if (Zivo(mb)) Poruke.Pozovi(mb, "LateUpdate");
 			Coroutine.Nastavi(true);
