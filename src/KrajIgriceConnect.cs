@@ -72,6 +72,14 @@ public class KrajIgriceConnect : MonoBehaviour
 		LevelManager.GlobalScore = 0;
 	}
 
+    /// <summary>Komunikacija sends this to "MenuFailed", this end screen, when the double-coins video was watched.</summary>
+    void OdgledaoVideoConncet()
+    {
+        PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + LevelManager.THIS.CoinsWon);
+        LevelManager.THIS.CoinsWon *= 2;
+        brojKoina.text = LevelManager.THIS.CoinsWon.ToString();
+    }
+
     void Start()
     {
         ProveriNative();
