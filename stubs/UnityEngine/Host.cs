@@ -131,8 +131,8 @@ namespace UnityEngine
 		/// <summary>Frames of <paramref name="step"/> seconds until <paramref name="seconds"/> have passed.</summary>
 		public static void Run(float seconds, float step = 1f / 30f)
 		{
-			float kraj = Time.time + seconds - step / 2f;
-			while (Time.time < kraj) Frame(step);
+			float kraj = Time.unscaledTime + seconds - step / 2f;
+			while (Time.unscaledTime < kraj) Frame(step);
 		}
 
 		/// <summary>The application is paused or resumed by the device.</summary>
