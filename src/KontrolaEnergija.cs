@@ -7,9 +7,9 @@ public class KontrolaEnergija : MonoBehaviour {
 	public static bool ubioIgru = false;
 
 	// Objekti sa LevelKontroler, SpavacaSoba i KontrolaNotifikacija, na sceni pranja zuba ih nema
-	public GameObject levelKontroler;
+	public LevelKontroler levelKontroler;
 	public GameObject spavacaSoba;
-	public GameObject kontrolaNotifikacija;
+	public KontrolaNotifikacija kontrolaNotifikacija;
 
 	// Dugmici soba pokazuju energiju: 0 dnevna, 1 kuhinja, 2 kupatilo, 3 spavaca
 	public DugmeSoba[] dugmiciSoba;
@@ -52,7 +52,7 @@ public class KontrolaEnergija : MonoBehaviour {
 		UcitajEnergije ();
 
 		if (levelKontroler != null) {
-			levelKontroler.SendMessage ("UcitajNaAwakeIzEnergijaKontrolera");
+			levelKontroler.UcitajNaAwakeIzEnergijaKontrolera ();
 		}
 
 		ProtekloVremeOdIzlaza ();
@@ -136,7 +136,7 @@ public class KontrolaEnergija : MonoBehaviour {
 
 	private void ZakaziNotifikacije () {
 		if (kontrolaNotifikacija != null) {
-			kontrolaNotifikacija.SendMessage ("ZakaziSveNotifikacije");
+			kontrolaNotifikacija.ZakaziSveNotifikacije ();
 		}
 	}
 
@@ -182,7 +182,7 @@ public class KontrolaEnergija : MonoBehaviour {
 
 	private void DodajPoene (int poeni) {
 		if (poeni > 0 && levelKontroler != null) {
-			levelKontroler.SendMessage ("PovecajPoene", poeni);
+			levelKontroler.PovecajPoene (poeni);
 		}
 	}
 

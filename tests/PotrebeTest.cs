@@ -23,6 +23,32 @@ public class PotrebeTest : Igra, IDisposable
 			}
 			e = new GameObject("KontrolaEnergija").AddComponent<KontrolaEnergija>();
 			e.dugmiciSoba = dugmici;
+
+			// Notifikacije; sobe za ukrasavanje su ugasene i nemaju novih stvari
+			GameObject n = new GameObject("KontrolaNotifikacija");
+			n.AddComponent<Emojis>();
+			KontrolaNotifikacija notif = e.kontrolaNotifikacija = n.AddComponent<KontrolaNotifikacija>();
+			notif.kontrolEnergija = e;
+			GameObject dekor = new GameObject("Dekor");
+			dekor.SetActive(false);
+			(notif.livingControll = dekor.AddComponent<DecorDnevna>()).catArray = new DecorDnevna.Category[0];
+			(notif.kitchenControll = dekor.AddComponent<DecorKuhinja>()).catArray = new DecorKuhinja.Category[0];
+			(notif.bathroomControll = dekor.AddComponent<DecorKupatilo>()).catArray = new DecorKupatilo.Category[0];
+			(notif.bedroomControll = dekor.AddComponent<DecorSpavaca>()).catArray = new DecorSpavaca.Category[0];
+			(notif.characterControll = dekor.AddComponent<DressCharacter>()).catArray = new DressCharacter.Category[0];
+
+			// Dijalog za izlaz (dijalog 12) je otvoren
+			Camera hud = new GameObject("HUDCamera") { tag = "MainCamera" }.AddComponent<Camera>();
+			hud.orthographic = true;
+			hud.transform.position = new Vector3(0, 0, -10);
+			QuitDijalog quit = new GameObject("QuitDijalog").AddComponent<QuitDijalog>();
+			new GameObject("YesDugme").AddComponent<BoxCollider>().transform.parent = quit.transform;
+			quit.HudCamera = hud;
+			quit.energije = e;
+			(quit.kojiZvuk = new GameObject("Zvuk").AddComponent<KontrolaZvuka>()).sviZvuci = new KontrolaZvuka.Zvuci[1];
+			quit.kontrolaProtoka = new GameObject("KontrolaProtoka").AddComponent<KontrolaProtokaKrozEkrane>();
+			quit.kontrolaProtoka.enabled = false;
+			(quit.kontrolaProtoka.dijalozi = quit.kontrolaProtoka.gameObject.AddComponent<KontrolaDijaloga>()).dijalozi = new[] { quit.gameObject };
 		});
 		Host.Frame();
 		return e;
@@ -46,9 +72,15 @@ public class PotrebeTest : Igra, IDisposable
 		Assert.Equal(new[] { 97, 96, 95, 99 }, Procenti());
 		Assert.False(Konstante.pishkiMuSe);
 
-		// Yes na dijalogu za izlaz: energije i vreme izlaza su u fajlu, igra je ugasena
-		energija.IzlaziIzIgreSigurno();
+		// Yes na dijalogu za izlaz: dijalog se gasi, igra je ugasena, energije i vreme izlaza su u fajlu
+		Host.ClickAt(Vector3.zero);
+		Assert.False(GameObject.Find("QuitDijalog"));
 		Assert.True(Application.Quitted);
+		// Zakazane notifikacije: kupatilo ce prvo pasti (id 111), umor (105), i povratak za 10, 14 i 30 dana
+		Assert.Contains("NotifikacijaStandardna(\U0001F49B Your pet misses you! Come back and play. \u2764\uFE0F, 101, 864000, 0)", AndroidJavaObject.Calls);
+		foreach (string id in new[] { "111", "105", "102", "103" })
+			Assert.Contains(AndroidJavaObject.Calls, c => c.Contains(", " + id + ", "));
+		Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.Contains(", 104, "));
 		Host.Reset(folder);
 		Assert.Equal(95, PlayerPrefs.GetInt("EnergijaSobaKupatilo"));
 		DateTime izlaz = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz")));
@@ -79,7 +111,7 @@ public class PotrebeTest : Igra, IDisposable
 	void IDisposable.Dispose()
 	{
 		Konstante.spavaAvatar = Konstante.pishkiMuSe = Konstante.prljavJe = Konstante.prljaviZubi = false;
-		Konstante.smorenJe = Konstante.gladanJe = Konstante.umoranJe = KontrolaEnergija.ubioIgru = false;
+		Konstante.smorenJe = Konstante.gladanJe = Konstante.umoranJe = KontrolaEnergija.ubioIgru = Konstante.dialogActive = false;
 		Dispose();
 	}
 }
