@@ -3,9 +3,8 @@ using System.Collections;
 
 public class KontrolaEnergijaTut : MonoBehaviour {
 
-	// Objekti sa KontrolaProtokaKrozEkraneTut i SpavacaSobaTut
-	public GameObject kontrolaProtoka;
-	public GameObject spavacaSoba;
+	public KontrolaProtokaKrozEkraneTut kontrolaProtoka;
+	public SpavacaSobaTut spavacaSoba;
 
 	// U tutorijalu je svaka potreba na pocetku niska i ispuni se jednom radnjom
 	private float energijaDnevna = 20;
@@ -33,7 +32,7 @@ public class KontrolaEnergijaTut : MonoBehaviour {
 			yield return null;
 		}
 		energijaDnevna = 100;
-		kontrolaProtoka.SendMessage("UpaliDugmeKuhinja");
+		kontrolaProtoka.UpaliDugmeKuhinja();
 	}
 
 	// Posle hrane (i animacije jela) pali se dugme za kupatilo
@@ -46,7 +45,7 @@ public class KontrolaEnergijaTut : MonoBehaviour {
 	IEnumerator PosleJela()
 	{
 		yield return new WaitForSeconds(2f);
-		kontrolaProtoka.SendMessage("UpaliDugmeKupatilo");
+		kontrolaProtoka.UpaliDugmeKupatilo();
 	}
 
 	public void Pishkio()
@@ -57,6 +56,6 @@ public class KontrolaEnergijaTut : MonoBehaviour {
 	public void SpavaTut()
 	{
 		energijaSpavaca = 100;
-		spavacaSoba.SendMessage("ProbudiAvataraKadaSeNaspava");
+		spavacaSoba.ProbudiAvataraKadaSeNaspava();
 	}
 }

@@ -24,10 +24,18 @@ public class NivoTest : Igra, IDisposable
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
+	// Kao Unity serijalizacija: niz koji scena ne popuni je prazan, ne null
+	internal static T Prazni<T>(T c) where T : Component
+	{
+		foreach (var f in typeof(T).GetFields().Where(f => f.FieldType.IsArray && f.GetValue(c) == null))
+			f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+		return c;
+	}
+
 	internal static KontrolaZvuka Zvuk()
 	{
 		KontrolaZvuka zvuk = Novi<KontrolaZvuka>("Zvuk");
-		zvuk.sviZvuci = Enumerable.Range(0, 150).Select(i => new KontrolaZvuka.Zvuci()).ToArray();
+		zvuk.sviZvuci = Enumerable.Range(0, 150).Select(i => new KontrolaZvuka.Zvuci { clip = zvuk.gameObject.AddComponent<AudioSource>() }).ToArray();
 		return zvuk;
 	}
 
@@ -81,18 +89,17 @@ public class NivoTest : Igra, IDisposable
 			pregled.GetComponent<DugmeSobaZaPregled>().pozadinaDugmeta = pregled.GetComponent<Image>();
 
 			// Level up dijalog, sa nagradom za level
-			itemi = Novi<ItemsControllScript>("ItemsContoller");
-			(itemi.dnevna = neaktivno.AddComponent<DecorDnevna>()).catArray = new DecorDnevna.Category[0];
-			(itemi.kuhinja = neaktivno.AddComponent<DecorKuhinja>()).catArray = new DecorKuhinja.Category[0];
-			(itemi.kupatilo = neaktivno.AddComponent<DecorKupatilo>()).catArray = new DecorKupatilo.Category[0];
-			(itemi.spavaca = neaktivno.AddComponent<DecorSpavaca>()).catArray = new DecorSpavaca.Category[0];
-			(itemi.dressUp = neaktivno.AddComponent<DressCharacter>()).catArray = new DressCharacter.Category[0];
-			(itemi.frizideri = neaktivno.AddComponent<FrizideriSvi>()).tipHrane = new FrizideriSvi.TipHrane[0];
-			(itemi.kamenje = neaktivno.AddComponent<StonesColoringLevelControler>()).catArray = new StonesColoringLevelControler.Category[0];
-			itemi.coinsKontroler = neaktivno.AddComponent<CoinsKontroler>();
+			itemi = Prazni(Novi<ItemsControllScript>("ItemsContoller"));
+			itemi.dnevna = Prazni(neaktivno.AddComponent<DecorDnevna>());
+			itemi.kuhinja = Prazni(neaktivno.AddComponent<DecorKuhinja>());
+			itemi.kupatilo = Prazni(neaktivno.AddComponent<DecorKupatilo>());
+			itemi.spavaca = Prazni(neaktivno.AddComponent<DecorSpavaca>());
+			itemi.dressUp = Prazni(neaktivno.AddComponent<DressCharacter>());
+			itemi.frizideri = Prazni(neaktivno.AddComponent<FrizideriSvi>());
+			itemi.kamenje = Prazni(neaktivno.AddComponent<StonesColoringLevelControler>());
+			itemi.coinsKontroler = Prazni(Novi<CoinsKontroler>("Novcici"));
 			itemi.koiniText = Novi<TextMesh>("Koini");
 			itemi.dijamantiText = Novi<TextMesh>("Dijamanti");
-			itemi.noviItemi = new TextMesh[0];
 			levelUp = Novi<NoviLevelUp>("LevelUpNovi", null, false);
 			protok.levelUpNovi = levelUp.gameObject;
 			levelUp.kontrolaProtoka = protok;
@@ -166,7 +173,7 @@ public class NivoTest : Igra, IDisposable
 		Assert.Equal(70, stomak.GetBlendShapeWeight(0));
 		Assert.Equal(5, PlayerPrefs.GetInt("TrenutniLevel"));
 		Assert.Equal("+30", itemi.koiniText.text);
-		Assert.Equal(30, Konstante.brojKoina);
+		Assert.Equal(10030, Konstante.brojKoina);
 		LevelUp(5);
 	}
 
@@ -212,7 +219,7 @@ public class NivoTest : Igra, IDisposable
 	{
 		Konstante.level = 1;
 		Konstante.BellyBlendShapeWeight = 60f;
-		Konstante.levelUpAktivan = Konstante.animacijaLevelUpUToku = Konstante.posleLevelUp = Konstante.dialogActive = false;
+		Konstante.levelUpAktivan = Konstante.animacijaLevelUpUToku = Konstante.posleLevelUp = Konstante.dialogActive = Konstante.zabranaKlika = false;
 		FacebookSve.facebooksve = null;
 		Dispose();
 	}

@@ -31,11 +31,11 @@ public class PotrebeTest : Igra, IDisposable
 			notif.kontrolEnergija = e;
 			GameObject dekor = new GameObject("Dekor");
 			dekor.SetActive(false);
-			(notif.livingControll = dekor.AddComponent<DecorDnevna>()).catArray = new DecorDnevna.Category[0];
-			(notif.kitchenControll = dekor.AddComponent<DecorKuhinja>()).catArray = new DecorKuhinja.Category[0];
-			(notif.bathroomControll = dekor.AddComponent<DecorKupatilo>()).catArray = new DecorKupatilo.Category[0];
-			(notif.bedroomControll = dekor.AddComponent<DecorSpavaca>()).catArray = new DecorSpavaca.Category[0];
-			(notif.characterControll = dekor.AddComponent<DressCharacter>()).catArray = new DressCharacter.Category[0];
+			notif.livingControll = NivoTest.Prazni(dekor.AddComponent<DecorDnevna>());
+			notif.kitchenControll = NivoTest.Prazni(dekor.AddComponent<DecorKuhinja>());
+			notif.bathroomControll = NivoTest.Prazni(dekor.AddComponent<DecorKupatilo>());
+			notif.bedroomControll = NivoTest.Prazni(dekor.AddComponent<DecorSpavaca>());
+			notif.characterControll = NivoTest.Prazni(dekor.AddComponent<DressCharacter>());
 
 			// Dijalog za izlaz (dijalog 12) je otvoren
 			Camera hud = new GameObject("HUDCamera") { tag = "MainCamera" }.AddComponent<Camera>();

@@ -9,25 +9,19 @@ public class PregledTest : Igra
 	Camera hud, kamera;
 	KontrolaPregled pregled;
 
-	static GameObject Go(string ime, bool aktivan = true, float x = 0, float y = 0)
+	static GameObject Go(string ime, bool aktivan = true, float x = 0, float y = 0, bool kolajder = false)
 	{
 		GameObject go = NivoTest.Novi<Transform>(ime, null, aktivan).gameObject;
 		go.transform.position = new Vector3(x, y, 0);
+		if (kolajder) go.AddComponent<BoxCollider>();
 		return go;
 	}
 
 	// Kolajder alata na polici i kopija koja se prevlaci
 	static GameObject Alat(string kolajder, float x)
 	{
-		Go(kolajder, true, x, -3).AddComponent<BoxCollider>();
+		Go(kolajder, true, x, -3, true);
 		return Go(kolajder + "ZaMrdanje", false, 100 + x, -3);
-	}
-
-	static GameObject Dijalog(string ime, bool aktivan = false)
-	{
-		GameObject d = Go(ime, aktivan, 100);
-		d.AddComponent<BoxCollider>();
-		return d;
 	}
 
 	void Tap() { Host.Click(hud.WorldToScreenPoint(new Vector3(100, 0, 0))); }
@@ -63,18 +57,10 @@ public class PregledTest : Igra
 			pregled.ruke = Enumerable.Range(0, 9).Select(i => Go("Ruka" + i, false)).ToArray();
 			pregled.shopCeo = Go("Shop", false);
 			pregled.Loader = Go("Loader", false);
-			pregled.tutDialog1 = Dijalog("DialogTut1");
-			pregled.DialogPoslePritiska = Dijalog("DialogPoslePritiska");
-			pregled.DialogPosleToplomera = Dijalog("DialogPosleToplomera");
-			pregled.tutDialog2 = Dijalog("DialogTut2");
-			pregled.DialogPosleStetoskopa = Dijalog("DialogPosleStetoskopa");
-			pregled.DialogPosleMetra = Dijalog("DialogPosleMetra");
-			pregled.tutDialog3 = Dijalog("DialogTut3");
-			pregled.DialogPosleUltrazvuka = Dijalog("DialogPosleUltrazvuka");
-			pregled.DialogPreVitamina = Dijalog("DialogPreVitamina");
-			pregled.DialogPosleVitamina = Dijalog("DialogPosleVitamina");
-			pregled.DialogKrajTutoriala = Dijalog("DialogKrajTutoriala");
-			Dijalog("CloseDugme", true).transform.position = new Vector3(104, 4, 0);
+			// Dijalozi (tutDialog1 je objekat DialogTut1…) se zatvaraju tapom na njih
+			foreach (var polje in typeof(KontrolaPregled).GetFields().Where(f => f.Name.Contains("Dialog")))
+				polje.SetValue(pregled, Go(polje.Name.Replace("tutDialog", "DialogTut"), false, 100, 0, true));
+			Go("CloseDugme", true, 104, 4, true);
 
 			// Ono sto se samo prikazuje (police, aparati na telu, efekti, katanci) deli jedan objekat
 			GameObject prikaz = anim.ObjekatZaSlusanje = Go("Prikaz");
