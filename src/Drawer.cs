@@ -124,7 +124,7 @@ public class Drawer : MonoBehaviour
 	}
 
 	public void PaliDrawer(){
-	
+		gameObject.SetActive(true);
 	
 	}
 
