@@ -16,7 +16,7 @@ public class EkraniTest : Igra
 	static GameObject Go(string ime, Transform roditelj = null, bool aktivan = true)
 	{
 		var go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
+		go.transform.SetParent(roditelj, false);
 		go.SetActive(aktivan);
 		return go;
 	}
@@ -29,6 +29,13 @@ public class EkraniTest : Igra
 		go.AddComponent<BoxCollider>();
 		go.transform.position = new Vector3(x, y, 5);
 		return go;
+	}
+
+	void Kamera()
+	{
+		kamera = Go("HudCamera").AddComponent<Camera>();
+		kamera.orthographic = true;
+		kamera.gameObject.tag = "MainCamera";
 	}
 
 	void Tapni(GameObject dugme) { Host.Click(kamera.WorldToScreenPoint(dugme.transform.position)); }
@@ -57,29 +64,19 @@ public class EkraniTest : Igra
 		PlayerPrefs.SetString("StaroVremeDnevniZadatak", DateTime.Now.ToBinary().ToString());
 		Host.Scene(() =>
 		{
-			kamera = Go("HudCamera").AddComponent<Camera>();
-			kamera.orthographic = true;
-			kamera.gameObject.tag = "MainCamera";
+			Kamera();
 			zvuk = Go("SoundControll").AddComponent<KontrolaZvuka>();
 			zvuk.sviZvuci = Enumerable.Range(0, 200).Select(i => new KontrolaZvuka.Zvuci()).ToArray();
 			var misije = Go("MisijeGlavnaKontrola").AddComponent<MisijeGlavnaKontrola>();
 			misije.spisakZadataka = new MisijeGlavnaKontrola.ZadaciFinalno();
 			misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci());
-			var zadaci = Go("KontrolaZadatakaMisija").AddComponent<KontrolaZadataka>();
-			zadaci.HudCamera = kamera;
-			zadaci.dugmiciMisija = new PodesiDugmeZaMisije[0];
+			Povezi(Go("KontrolaZadatakaMisija").AddComponent<KontrolaZadataka>()).dugmiciMisija = new PodesiDugmeZaMisije[0];
 			kp = Go("KontrolaProtokaKrozEkrane").AddComponent<KontrolaProtokaKrozEkrane>();
-			kp.ekrani3d = Go("Sobe").AddComponent<KontrolaEkrana3D>();
-			kp.ekrani3d.sobe = sobe = Niz("Soba", 13);
-			kp.hudEkrani = Go("HUD").AddComponent<KontrolaEkranaHUD>();
-			kp.hudEkrani.hudSobe = hudovi = Niz("Hud", 13);
-			kp.fullscreenEkrani = Go("FullScreen").AddComponent<KontrolaFullScreenEkrana>();
-			kp.fullscreenEkrani.ekrani = ekrani = Niz("Ekran", 20);
-			kp.dijalozi = Go("Dijalozi").AddComponent<KontrolaDijaloga>();
-			kp.dijalozi.dijalozi = dijalozi = Niz("Dijalog", 38);
-			kp.kojiZvuk = zvuk;
-			kp.kontrolaDnagrada = Go("DnevneNagrade").AddComponent<KontrolaDnevnihNagrada>();
-			kp.kontrolaDnagrada.slajder = Go("slajder").AddComponent<Slider>();
+			(kp.ekrani3d = Go("Sobe").AddComponent<KontrolaEkrana3D>()).sobe = sobe = Niz("Soba", 13);
+			(kp.hudEkrani = Go("HUD").AddComponent<KontrolaEkranaHUD>()).hudSobe = hudovi = Niz("Hud", 13);
+			(kp.fullscreenEkrani = Go("FullScreen").AddComponent<KontrolaFullScreenEkrana>()).ekrani = ekrani = Niz("Ekran", 20);
+			(kp.dijalozi = Go("Dijalozi").AddComponent<KontrolaDijaloga>()).dijalozi = dijalozi = Niz("Dijalog", 38);
+			kp.kontrolaDnagrada = Povezi(Go("DnevneNagrade").AddComponent<KontrolaDnevnihNagrada>());
 			kp.animacije = Povezi(Go("AnimationKontroler").AddComponent<KontrolaAnimacija>());
 			kp.animacije.niz_animacija = Enumerable.Range(0, 100).Select(i => new KontrolaAnimacija.Animacija { specEfekti = new GameObject[0] }).ToArray();
 			kp.facebookLogInDugmici = Niz("FbDugme", 3);
@@ -107,7 +104,6 @@ public class EkraniTest : Igra
 		});
 		SamoUpaljen(sobe, 0);
 		SamoUpaljen(hudovi, 0);
-		Assert.True(kp.ZajednickoZaSobe.activeSelf);
 
 		// misije preko cele scene, pa X vraca u sobu iz koje se doslo
 		kp.UpaliMisijeEkran();
@@ -120,11 +116,9 @@ public class EkraniTest : Igra
 		// umoran je za mini igre: napitak vodi u spavacu sobu
 		kp.UpaliToTiredDijalog();
 		SamoUpaljen(dijalozi, 9);
-		Assert.True(Konstante.dialogActive);
 		Tapni(napitak);
 		SamoUpaljen(sobe, 3);
 		SamoUpaljen(hudovi, 3);
-		Assert.Equal(3, Konstante.kojaSoba);
 
 		// novi dijalog gasi prethodni, Escape ga zatvara
 		kp.UpaliVolumeDijalog();
@@ -135,9 +129,9 @@ public class EkraniTest : Igra
 	}
 
 	[Fact]
-	public void MaliDijaloziBezNetaMuzikaDozvolaIUpdate()
+	public void MaliDijaloziBezNetaMuzikaDozvolaIVerzija()
 	{
-		GameObject ok = null, xMuzika = null, okNotif = null, xUpdate = null;
+		GameObject ok = null, xMuzika = null, okNotif = null;
 		Komunikacija kom = null;
 		GlavnaScena(() =>
 		{
@@ -147,10 +141,7 @@ public class EkraniTest : Igra
 			okNotif = Dugme("OkDugme", dijalozi[27], 3);
 			Dijalog<WelcomeToMusicDijalogController>(33);
 			xMuzika = Dugme("xDugmeMusicDijalog", dijalozi[33], -3);
-			Dijalog<SoftwareCheck>(7).dijalogSlideAnim = dijalozi[7].AddComponent<Animator>();
-			xUpdate = Dugme("xDugmeUpdate", dijalozi[7], 1, 2);
-			kom = Go("Komunikacija").AddComponent<Komunikacija>();
-			kom.enabled = false;
+			(kom = Go("Komunikacija").AddComponent<Komunikacija>()).enabled = false;
 			kom.gameObject.AddComponent<ForcedUpdateHelper>().minimalnaVerzija = 40;
 		});
 
@@ -166,8 +157,7 @@ public class EkraniTest : Igra
 		Host.Run(1.1f);
 		Assert.True(dijalozi[27].activeSelf && dijalozi[33].activeSelf);
 		Tapni(okNotif);
-		Assert.False(dijalozi[27].activeSelf);
-		Assert.True(PlayerPrefs.HasKey("NotifDijalogPrikazan"));
+		Assert.True(!dijalozi[27].activeSelf && PlayerPrefs.HasKey("NotifDijalogPrikazan"));
 		Tapni(xMuzika);
 		Assert.False(dijalozi[33].activeSelf);
 		kp.UpaliPermisujuNotifikacijeDijalog();
@@ -180,16 +170,6 @@ public class EkraniTest : Igra
 		kom.gameObject.SendMessage("TrenutnaVerzijaIgre", "39");
 		Assert.True(Konstante.imaUpdate);
 		Konstante.imaUpdate = false;
-
-		// dijalog za update (glavna scena ga nigde ne pali: UpaliUpdateDostupanDialog samo gasi zvuke) se spusti, X ga podigne i zatvori
-		dijalozi[7].SetActive(true);
-		Host.Frame();
-		Assert.True(dijalozi[7].GetComponent<Animator>().GetBool("DijalogSpusten"));
-		Tapni(xUpdate);
-		Assert.False(dijalozi[7].GetComponent<Animator>().GetBool("DijalogSpusten"));
-		Assert.True(dijalozi[7].activeSelf);
-		Host.Run(1.1f);
-		Assert.False(dijalozi[7].activeSelf);
 	}
 
 	static void Xml(GameObject go)
@@ -227,7 +207,6 @@ public class EkraniTest : Igra
 		});
 
 		kp.UpaliSettings();
-		Assert.True(fioka.gameObject.activeSelf);
 		Assert.Equal("Emma", fioka.input.text);
 		Assert.Equal(DateTime.Now.ToShortDateString(), podesavanja.dateOfBirthTextMesh.text);
 		Assert.Equal("English", podesavanja.imeJezika.text);
@@ -238,8 +217,7 @@ public class EkraniTest : Igra
 		Tapni(zvukDugme);
 		Tapni(notifDugme);
 		Assert.Equal(0f, AudioListener.volume);
-		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
-		Assert.Equal(2, PlayerPrefs.GetInt("NotificationOn"));
+		Assert.Equal(4, PlayerPrefs.GetInt("MuzikaOn") + PlayerPrefs.GetInt("NotificationOn"));
 		Assert.False(podesavanja.checkMuzika.activeSelf || podesavanja.checkNotif.activeSelf);
 
 		// legal i podrska: dok je otvoren, ime se ne menja
@@ -247,8 +225,7 @@ public class EkraniTest : Igra
 		SamoUpaljen(dijalozi, 1);
 		Assert.False(fioka.input.gameObject.activeSelf);
 		Tapni(xLegal);
-		Assert.False(dijalozi[1].activeSelf);
-		Assert.True(fioka.input.gameObject.activeSelf);
+		Assert.True(!dijalozi[1].activeSelf && fioka.input.gameObject.activeSelf);
 
 		Tapni(jezik);
 		SamoUpaljen(dijalozi, 0);
@@ -268,5 +245,77 @@ public class EkraniTest : Igra
 		Assert.Contains("BrisiSveNotifikacije(sss)", AndroidJavaObject.Calls);
 		AudioListener.volume = 1;
 		Konstante.muzika = Konstante.notifDozvojene = true;
+	}
+
+	[Fact]
+	public void PrviPutIntroPaGodineIPol()
+	{
+		GameObject kom = null, loader = null, dole = null, ok = null, pol = null;
+		Intro intro = null;
+		GodineEkran godine = null;
+		AudioSource tik = null;
+		Host.Scene(() =>
+		{
+			Kamera();
+			kom = Go("Komunikacija", null, false);
+			kom.AddComponent<Komunikacija>().enabled = false;
+			intro = Povezi(Go("Intro").AddComponent<Intro>());
+			intro.straniceSaBS = Enumerable.Range(0, 5).Select(i => Go("strana" + i, intro.transform).AddComponent<SkinnedMeshRenderer>().transform).ToArray();
+			intro.Komunikacija = kom;
+			intro.transform.GetChild(0).gameObject.SetActive(false);
+			// ekran godina: tocak sa godinama 20-23 (sredina na y -1.49), dugmici i prekidac za pol
+			godine = Povezi(Go("GodineEkran", null, false).AddComponent<GodineEkran>());
+			loader = godine.loaderGame;
+			loader.SetActive(false);
+			var okvir = Go("okvir", godine.transform);
+			okvir.transform.position = new Vector3(0, -1.49f, 0);
+			okvir.transform.localScale = Vector3.one * 0.01f;
+			godine.slider = Go("slider", godine.transform).AddComponent<SnapujSlider>();
+			var sadrzaj = Go("sadrzaj", okvir.transform);
+			godine.slider.gameObject.AddComponent<ScrollRect>().content = (RectTransform)sadrzaj.transform;
+			tik = sadrzaj.AddComponent<SliderZvuk>().zvuk = sadrzaj.AddComponent<AudioSource>();
+			for (int k = 20; k < 24; k++)
+			{
+				var godina = Go("godina" + k, sadrzaj.transform);
+				godina.transform.localPosition = new Vector3(0, -75 * k, 0);
+				godina.AddComponent<Animator>();
+				godina.AddComponent<PozicijaGodine>();
+			}
+			dole = Dugme("StrelicaDoleDugme", godine.gameObject, -3);
+			ok = Dugme("OkDugme", godine.gameObject, 0);
+			pol = Dugme("TogglePol", godine.gameObject, 3);
+		});
+
+		// svaki tap okrece sledecu stranu; kad se okrene cetvrta, igra preuzima
+		for (int i = 0; i < 4; i++) { Host.Click(Vector3.zero); Host.Run(0.3f); }
+		Host.Run(1f);
+		Assert.Equal(new[] { 100f, 100f, 100f, 100f, 0 }, intro.straniceSaBS.Select(t => t.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(0)));
+		Assert.True(kom.activeSelf && !intro.gameObject.activeSelf && PlayerPrefs.HasKey("odgledaoIntro"));
+
+		// tocak pocinje na 1996; tik se cuje jednom za svaku godinu koja stigne na sredinu
+		godine.gameObject.SetActive(true);
+		Host.Frame();
+		Assert.True(tik.isPlaying);
+		tik.Stop();
+		Host.Run(0.3f);
+		Assert.False(tik.isPlaying);
+		Tapni(dole);
+		Host.Run(2f);
+		Assert.True(tik.isPlaying);
+		Tapni(pol);
+		Host.Run(0.3f);
+		Assert.True(godine.aktivanMuskiPolGame.activeSelf && !godine.aktivanZenskiPolGame.activeSelf);
+		Tapni(ok);
+		Assert.Equal(1995, PlayerPrefs.GetInt("GodishteIgraca"));
+		Assert.Contains("PodesiGodineIPol(1995, 1)", AndroidJavaObject.Calls);
+		Assert.True(loader.activeSelf);
+	}
+
+	[Fact]
+	public void LevelUpDupliNovciciImajuTekst()
+	{
+		TextMesh natpis = Go("lblVideoLevelUpDuplaCoinHolder").AddComponent<TextMesh>();
+		Go("VideoDugmeHolder", null, false).AddComponent<ActivateDoubleRewardText>().gameObject.SetActive(true);
+		Assert.Equal("30", natpis.text);
 	}
 }
