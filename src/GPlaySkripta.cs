@@ -54,9 +54,7 @@ public class GPlaySkripta : MonoBehaviour
 	{
 		OtvoriSnimak((snimak) =>
 		{
-			// SaveLoadControll je na objektu Komunikacija
-			Component saveLoad = GameObject.Find("Komunikacija").GetComponent("SaveLoadControll");
-			byte[] podaci = ((Func<byte[]>)Delegate.CreateDelegate(typeof(Func<byte[]>), saveLoad, "GetPlayerData"))();
+			byte[] podaci = GameObject.Find("Komunikacija").GetComponent<SaveLoadControll>().GetPlayerData();
 
 			PlayGamesPlatform.Instance.SavedGame.CommitUpdate(snimak, new SavedGameMetadataUpdate(), podaci, (status, s) =>
 			{
@@ -81,7 +79,7 @@ public class GPlaySkripta : MonoBehaviour
 		{
 			if(status == SavedGameRequestStatus.Success && podaci.Length > 0)
 			{
-				GameObject.Find("Komunikacija").SendMessage("SetPlayerData", podaci);
+				GameObject.Find("Komunikacija").GetComponent<SaveLoadControll>().SetPlayerData(podaci);
 			}
 			else
 			{

@@ -118,7 +118,7 @@ public class KontrolaDnevnihNagrada : MonoBehaviour
 			else if(GameObject.Find("ItemsContoller") != null)
 			{
 				// Day5 ... Day30
-				GameObject.Find("ItemsContoller").SendMessage("UnlockBoughtItems", (Konstante.DayType)(dan / 5));
+				GameObject.Find("ItemsContoller").GetComponent<ItemsControllScript>().UnlockBoughtItems((Konstante.DayType)(dan / 5));
 			}
 		}
 	}

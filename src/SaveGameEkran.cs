@@ -74,10 +74,10 @@ public class SaveGameEkran : MonoBehaviour
 
 	private void Sacuvaj(int slot)
 	{
-		GameObject komunikacija = GameObject.Find("Komunikacija");
-		komunikacija.SendMessage("SaveGame", slot);
+		SaveLoadControll saveLoad = GameObject.Find("Komunikacija").GetComponent<SaveLoadControll>();
+		saveLoad.SaveGame(slot);
 		// zapisuje opis snimljenih slotova i osvezava ovaj ekran
-		komunikacija.SendMessage("CallBackSnimljenFajlOsvezi", string.Empty);
+		saveLoad.CallBackSnimljenFajlOsvezi(string.Empty);
 		PosaljiKontroliProtoka("UspesnoSnimljenoNaClaud");
 	}
 
