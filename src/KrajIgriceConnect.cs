@@ -56,6 +56,7 @@ public class KrajIgriceConnect : MonoBehaviour
     void OnEnable()
     {
         brojKoina.text = LevelManager.THIS.CoinsWon.ToString();
+        PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + LevelManager.THIS.CoinsWon);
 
         score.text = LevelManager.GlobalScore.ToString();
         if (PlayerPrefs.GetInt("ConnectHighScore", 0) < LevelManager.GlobalScore)

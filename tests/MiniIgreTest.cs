@@ -24,12 +24,13 @@ static class MiniScena
 		d.AddComponent<BoxCollider>();
 		return d;
 	}
+	public static TextMesh Tekst(string ime) { GameObject t = new GameObject(ime); t.AddComponent<MeshRenderer>(); return t.AddComponent<TextMesh>(); }
 }
 
 public class MajmuniTest : Igra
 {
 	[Fact]
-	public void TortaPogadjaMajmunaPauzaIPonudaDuplihNovcica()
+	public void TortaPogadjaMajmunaPauzaPonudaIKrajDodajeNovcice()
 	{
 		kontrolaMajmuni igra = null; kontrolaZvukaMajmuni zvuci = null; GameObject majmun = null; TextMesh bonus = null;
 		GameObject[] ekrani = new GameObject[6];
@@ -61,7 +62,12 @@ public class MajmuniTest : Igra
 			igra.HudCamera = cam; igra.ekrani = ekr; igra.zvuci = zvuci; igra.shakeEfekat = tresenje;
 			igra.bacac = new GameObject("Bacac").transform; igra.bacac.position = new Vector3(0, -6, 0);
 			GameObject torta = new GameObject("Torta");
+			torta.AddComponent<KretanjeBanana>();
 			igra.metci = new[] { torta, torta, torta };
+			new GameObject("MajmunGore").AddComponent<BoxCollider2D>(); new GameObject("Granica").AddComponent<BoxCollider2D>();
+			KrajIgreEkran k = ekrani[5].AddComponent<KrajIgreEkran>();
+			k.HudCamera = cam; k.pustiZvuk = zvuci; k.loader = p.Loader;
+			k.lastScoreTXT = MiniScena.Tekst("Poslednji"); k.highScoreTXT = MiniScena.Tekst("Najbolji"); k.CoinsScoreTXT = MiniScena.Tekst("KoiniKraj");
 			igra.scoreTXT = new GameObject("Score").AddComponent<TextMesh>(); igra.coinsTXT = new GameObject("Coins").AddComponent<TextMesh>();
 			majmun = new GameObject("MajmunDole");
 			kretanjeMajmunaDole m = majmun.AddComponent<kretanjeMajmunaDole>();
@@ -77,12 +83,12 @@ public class MajmuniTest : Igra
 
 		Host.ClickAt(new Vector3(0, 4, 0));
 		GameObject bacena = GameObject.Find("Torta(Clone)");
-		Assert.NotNull(bacena);
-		// The cake's trigger on the upper monkey, as KretanjeBanana answers it (physics is not simulated).
-		igra.PogodjenMajmun("MajmunGore");
-		UnityEngine.Object.Destroy(bacena);
-		igra.ProveriKojiJeSledeciMetak();
 		Host.Frame();
+		Assert.True(bacena.transform.position.y > -6);
+		// The physics engine's part: the flying cake's trigger meets the upper monkey.
+		bacena.SendMessage("OnTriggerEnter2D", GameObject.Find("MajmunGore").GetComponent<Collider2D>());
+		Host.Frame();
+		Assert.Null(GameObject.Find("Torta(Clone)"));
 		Assert.Equal("2", igra.scoreTXT.text);
 		Assert.Equal("1", igra.coinsTXT.text);
 
@@ -97,15 +103,18 @@ public class MajmuniTest : Igra
 		Assert.True(zvuci.Zvuci[0].GetComponent<AudioSource>().isPlaying);
 
 		// A cake past both monkeys ends the round: the double-coins offer, then the bonus it would miss.
-		GameObject.Find("EkraniMajmuni").GetComponent<kontrolaEkrana>().UpaliNoviEkran(1);
+		Host.ClickAt(new Vector3(0, 4, 0));
+		GameObject.Find("Torta(Clone)").SendMessage("OnTriggerEnter2D", GameObject.Find("Granica").GetComponent<Collider2D>());
 		Host.Frame();
 		Assert.True(ekrani[1].activeSelf);
 		Host.ClickAt(new Vector3(2, -3, 0));
 		Assert.True(ekrani[4].activeSelf);
 		Assert.Equal("+2", bonus.text);
 		GameObject.Find("EkraniMajmuni").SendMessage("OdgledaoVideoMajmuni");
-		Assert.Equal(2, kontrolaMajmuni.coinsBroj);
 		Assert.True(ekrani[5].activeSelf);
+		Assert.Equal("2", ekrani[5].GetComponent<KrajIgreEkran>().CoinsScoreTXT.text);
+		Assert.Equal(2, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(2, PlayerPrefs.GetInt("ScoreMajmuni"));
 	}
 }
 
@@ -132,7 +141,7 @@ public class DrawLinesTest : Igra
 	public void NivoPunTajmerIsticeUPonuduPaVideoDoKraja()
 	{
 		NoviTajmer.sekundeDoKraja = 13f; NoviTajmer.tajmerUpaljen = false;
-		SelectLevelManualy.brojOsvojenihNovcica = 3; SelectLevelManualy.odgledaoVideoDrawLines = false;
+		SelectLevelManualy.brojOsvojenihNovcica = 3; SelectLevelManualy.brojOsvojenihPoena = 7; SelectLevelManualy.odgledaoVideoDrawLines = false;
 		GameManager igra = null; UIEvents ui = null; GameObject hud = null, pocetni = null, revive = null, kraj = null, pauza = null;
 		Host.Scene(() =>
 		{
@@ -149,6 +158,10 @@ public class DrawLinesTest : Igra
 			t.poginuoZvuk = t.gameObject.AddComponent<AudioSource>();
 			SelectLevelManualy s = new GameObject("SelectLevelManualy").AddComponent<SelectLevelManualy>();
 			s.reviveEkrani = new[] { revive }; s.krajEkran = kraj;
+			KrajIgriceDrawLines k = kraj.AddComponent<KrajIgriceDrawLines>();
+			k.hudCamera = cam; k.KlikZvuk = t.poginuoZvuk; k.loader = new GameObject("Loader");
+			k.novcicTxt = MiniScena.Tekst("KoiniKraj"); k.scoreTxt = MiniScena.Tekst("ScoreKraj"); k.highscoreTxt = MiniScena.Tekst("Najbolji");
+			k.pauseDugme = new GameObject("PauseDugme"); k.pauseDugme.AddComponent<Button>();
 			ui = new GameObject("UIEvents").AddComponent<UIEvents>();
 			ui.HUD = hud; ui.pauza = pauza = MiniScena.Ekran("Pauza");
 			PauseDrawLines p = pauza.AddComponent<PauseDrawLines>();
@@ -180,7 +193,12 @@ public class DrawLinesTest : Igra
 		GameObject.Find("SelectLevelManualy").SendMessage("OdgledaoVideoDrawLines");
 		Assert.False(revive.activeSelf);
 		Assert.True(kraj.activeSelf);
-		Assert.True(SelectLevelManualy.odgledaoVideoDrawLines);
+		Host.Frame();
+		Assert.Equal("6", kraj.GetComponent<KrajIgriceDrawLines>().novcicTxt.text);
+		Assert.Equal(6, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(7, PlayerPrefs.GetInt("scoreDrawLines"));
+		Assert.False(SelectLevelManualy.odgledaoVideoDrawLines);
+		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = 0;
 	}
 
 	[Fact]
@@ -198,7 +216,7 @@ public class DrawLinesTest : Igra
 
 public class TapTheColorTest : Igra
 {
-	GameObject hud, pauza, loader, tutorijal;
+	GameObject hud, pauza, loader, tutorijal, ponuda, kraj;
 
 	void Gradi()
 	{
@@ -217,7 +235,12 @@ public class TapTheColorTest : Igra
 		p.HUD = hud;
 		PodesiNaPocetkuTapTheColor kobe = new GameObject("kobeGlavni").AddComponent<PodesiNaPocetkuTapTheColor>();
 		kobe.HUD = hud; kobe.pauza = pauza;
-		new GameObject("HolderTapTheColor").AddComponent<PodesiNaPocetkuTapTheColor>().tutorijal = tutorijal = MiniScena.Ekran("Tutorijal");
+		PodesiNaPocetkuTapTheColor holder = new GameObject("HolderTapTheColor").AddComponent<PodesiNaPocetkuTapTheColor>();
+		holder.tutorijal = tutorijal = MiniScena.Ekran("Tutorijal");
+		holder.reviveEkrani = new[] { ponuda = MiniScena.Ekran("Ponuda") };
+		KrajIgrice k = (holder.krajEkran = kraj = MiniScena.Ekran("Kraj")).AddComponent<KrajIgrice>();
+		k.KlikZvuk = p.KlikZvuk; k.loader = loader;
+		MiniScena.Dugme("RestartDugme", kraj, 2, -6);
 	}
 
 	[Fact]
@@ -255,6 +278,18 @@ public class TapTheColorTest : Igra
 		Host.Frame();
 		Assert.Equal(8, SceneManager.GetActiveScene().buildIndex);
 		Assert.False(tutorijal.activeSelf);
+
+		// The round ends on the double-coins offer; the watched video skips to the end screen, whose Restart plays again.
+		Konstante.brojacPartijaMiniGames = 0;
+		ponuda.SetActive(true);
+		GameObject.Find("HolderTapTheColor").SendMessage("OdgledaoTapTheColorVideo");
+		Host.Frame();
+		Assert.False(ponuda.activeSelf);
+		Assert.Equal(1, Konstante.brojacPartijaMiniGames);
+		Host.ClickAt(new Vector3(2, -6, 0));
+		Host.Frame();
+		Assert.False(kraj.activeSelf);
+		Assert.Equal(8, SceneManager.GetActiveScene().buildIndex);
 		Host.ClickAt(pauzaDugme);
 		Host.ClickAt(new Vector3(0, -4, 0));
 		Assert.True(loader.activeSelf);
@@ -328,5 +363,208 @@ public class BojankeTest : Igra
 		Assert.Equal(slika, PlayerPrefs.GetString("PutanjaSlikeZaKonzolu").Replace('/', Path.DirectorySeparatorChar));
 		Assert.Equal(2, MedjuScenaLoader.sceneForLoadMedjuscena);
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+	}
+}
+
+public class MiniIgriceMeniTest : Igra
+{
+	[Fact]
+	public void IgraPaliSvojuScenuAUmornomLjubimcuIzlaziDijalog()
+	{
+		Konstante.umoranJe = true;
+		GameObject umoran = null; Text ime = null;
+		Host.Scene(() =>
+		{
+			Camera cam = MiniScena.Kamera();
+			KontrolaZvuka zvuk = new GameObject("Zvuk").AddComponent<KontrolaZvuka>();
+			zvuk.sviZvuci = new[] { new KontrolaZvuka.Zvuci() };
+			// The main scene's flow and pet animations, disabled: their Start sets up the whole main scene.
+			KontrolaProtokaKrozEkrane protok = new GameObject("KontrolaProtokaKrozEkrane").AddComponent<KontrolaProtokaKrozEkrane>();
+			KontrolaAnimacija anim = protok.animacije = new GameObject("Animacije").AddComponent<KontrolaAnimacija>();
+			protok.enabled = anim.enabled = false;
+			anim.pustiZvuk = protok.kojiZvuk = zvuk; anim.objekatZaSlushanje = new GameObject("Slusanje");
+			protok.dijalozi = new GameObject("Dijalozi").AddComponent<KontrolaDijaloga>();
+			protok.dijalozi.dijalozi = Enumerable.Range(0, 10).Select(i => MiniScena.Ekran("Dijalog" + i)).ToArray();
+			umoran = protok.dijalozi.dijalozi[9];
+			ToTiredDijalog t = umoran.AddComponent<ToTiredDijalog>();
+			t.HudCamera = cam; t.kontrolaZvuka = zvuk; t.kontrolaProtoka = protok;
+			MiniScena.Dugme("xDugmeToTired", umoran, 4, 6);
+			GameObject meni = new GameObject("MiniGames");
+			MiniGamesScreenController m = meni.AddComponent<MiniGamesScreenController>();
+			m.HudCamera = cam; m.kontrolaZvuka = zvuk; m.kontrolaProtoka = protok;
+			m.xmlparser = meni.AddComponent<xmlParserKojiVracaTekst>();
+			m.canvasScroll = new GameObject("Scroll"); m.canvasScroll.AddComponent<Canvas>();
+			m.sveIgre = new[] { new MiniGamesScreenController.SveIgrePodesavanje { kojaScena = 6, xmlBroj = 5,
+				ikonica = meni.AddComponent<Image>(), imeIgreLok = ime = new GameObject("Ime").AddComponent<Text>() } };
+			MiniScena.Dugme("MiniGamesDugme1", meni, 0, 0);
+		});
+		Host.Frame();
+		Assert.Equal("Interface text 5", ime.text);
+		Host.ClickAt(Vector3.zero);
+		Host.Run(0.2f);
+		Assert.True(umoran.activeSelf);
+		Assert.True(Konstante.dialogActive);
+		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+		Host.ClickAt(new Vector3(4, 6, 0));
+		Assert.False(umoran.activeSelf);
+		Assert.False(Konstante.dialogActive);
+
+		Konstante.umoranJe = false;
+		Host.ClickAt(Vector3.zero);
+		Host.Run(0.2f);
+		Assert.Equal(6, SceneManager.GetActiveScene().buildIndex);
+		Assert.True(Konstante.izMiniIgrica);
+		Konstante.izMiniIgrica = Konstante.odigraoMiniIgricu = false;
+	}
+}
+
+public class ClashOfPetsTest : Igra
+{
+	[Fact]
+	public void SkokPreskaceUdaracZavrsavaRekordIDupliNovcici()
+	{
+		Konstante.imaVideoReklame = true; Konstante.brojacPartijaMiniGames = 0;
+		KontrolaWatchOut k = null; Komunikacija kom = null; XMLWatchOut xml = null;
+		GameObject[] d = new GameObject[4];
+		GameObject tut = null, hud = null, pauza = null, revive = null, revive2 = null, kraj = null;
+		Host.RegisterScene(6, "6.WatchOut", () =>
+		{
+			Camera cam = MiniScena.Kamera();
+			kom = new GameObject("Komunikacija").AddComponent<Komunikacija>();
+			kom.enabled = false; // the native side's bridge: its Start talks to the app
+			kom.gplaySkripta = new GameObject("GooglePlay").AddComponent<GPlaySkripta>();
+			GameObject kontrola = new GameObject("Kontrola"); kontrola.SetActive(false);
+			k = kontrola.AddComponent<KontrolaWatchOut>();
+			k.NovcicSound = k.GameOver = k.Jump = k.dugme = kontrola.AddComponent<AudioSource>();
+			k.Brojka = MiniScena.Tekst("Brojka"); k.BrojkaCoins = MiniScena.Tekst("Koini"); k.BrojkaCoinsFinal = MiniScena.Tekst("KoiniKraj");
+			k.ScoreText = MiniScena.Tekst("Score"); k.HighscoreText = MiniScena.Tekst("Highscore");
+			k.Levo = new GameObject("Levo").transform;
+			k.Desno = new GameObject("Desno").transform;
+			k.Desno.SetParent(new GameObject("DesnaStrana").transform);
+			k.Desno.parent.rotation = Quaternion.Euler(0, 180, 0); // runs in from the right
+			string[] imena = { "LevoVeliki", "LevoMali", "DesnoVeliki", "DesnoMali" };
+			for (int i = 0; i < 4; i++)
+			{
+				d[i] = new GameObject(imena[i]);
+				d[i].transform.SetParent(i < 2 ? k.Levo : k.Desno);
+				d[i].AddComponent<Animation>(); d[i].AddComponent<BoxCollider>(); d[i].AddComponent<ZavrshioSkok>();
+				if (i % 2 == 1) d[i].AddComponent<TriggerMali>().Efekat = new GameObject("Efekat");
+			}
+			k.Delovi = d; k.Levo1 = d[0]; k.Levo2 = d[1]; k.Desno1 = d[2]; k.Desno2 = d[3];
+			k.leviAnimatorVeliki = d[0].AddComponent<Animator>(); k.leviAnimatorMali = d[1].AddComponent<Animator>();
+			k.desniAnimatorVeliki = d[2].AddComponent<Animator>(); k.desniAnimatorMali = d[3].AddComponent<Animator>();
+			k.novcic = new GameObject("Novcic"); new GameObject("Zvezda").transform.SetParent(k.novcic.transform);
+			k.zvezdice = new GameObject("HolderZaZvezdiceWatchOut");
+			new GameObject("Eksplozija").transform.SetParent(new GameObject("PustiEfekat").AddComponent<PustiEfekat>().transform);
+			k.HUD = hud = new GameObject("HUD");
+			MiniScena.Dugme("PauzaDugme", hud, 3, 7);
+			k.PauzaEkran = pauza = MiniScena.Ekran("Pauza");
+			PauseScript p = pauza.AddComponent<PauseScript>();
+			p.HUD = hud; p.KlikZvuk = k.dugme; p.loader = new GameObject("Loader");
+			MiniScena.Dugme("ResumeDugme", pauza, 0, 0);
+			k.KrajEkran = kraj = MiniScena.Ekran("Kraj");
+			k.revivveEkran = revive = MiniScena.Ekran("Revive");
+			k.revivveEkran2 = revive2 = MiniScena.Ekran("Revive2");
+			ReviveEkranWatchOut r = revive.AddComponent<ReviveEkranWatchOut>();
+			r.HudCamera = cam; r.kontrola = k; r.missingBonus = revive2;
+			MiniScena.Dugme("NoDugme", revive, 2, -3);
+			ReviveEkranWatchOut2 r2 = revive2.AddComponent<ReviveEkranWatchOut2>();
+			r2.HudCamera = cam; r2.kontrola = k; r2.krajIgreEkran = kraj; r2.brojKoinaBonus = MiniScena.Tekst("Bonus");
+			MiniScena.Dugme("YesDugme", revive2, -2, -3);
+			tut = new GameObject("Objasnjenje");
+			ObjasnjenjeWatch o = tut.AddComponent<ObjasnjenjeWatch>();
+			o.Kontrola = kontrola; o.Sredina = new GameObject("Sredina");
+			o.Levo = MiniScena.Ekran("TutLevo"); o.Desno = MiniScena.Ekran("TutDesno"); o.Tap = MiniScena.Ekran("TutTap");
+			xml = new GameObject("XML").AddComponent<XMLWatchOut>();
+			xml.Tekstovi = Enumerable.Range(0, 14).Select(i => MiniScena.Tekst("Tekst" + i)).ToArray();
+		});
+		SceneManager.LoadScene(6);
+		Host.Frame(); Host.Frame();
+		Assert.Equal("Score", xml.Tekstovi[3].text);
+		for (int i = 0; i < 4; i++) Host.Click(Vector3.zero); // the first game's explanation, tap by tap
+		Assert.False(tut.activeSelf);
+		Host.Frame();
+		GameObject levi = d[0].activeSelf ? d[0] : d[1];
+
+		// The pause button stops the runners until Resume.
+		Host.ClickAt(new Vector3(3, 7, 0));
+		Assert.True(pauza.activeSelf);
+		Assert.False(hud.activeSelf);
+		float x = levi.transform.position.x;
+		Host.Run(1f);
+		Assert.Equal(x, levi.transform.position.x);
+		Host.ClickAt(Vector3.zero);
+		Assert.True(hud.activeSelf);
+
+		// A tap on the left half just before they meet: the left one jumps over, 2 points.
+		Host.Run(3f);
+		Host.ClickAt(new Vector3(-3, -3, 0));
+		Assert.Equal("Skok", levi.GetComponent<Animation>().LastPlayed);
+		Host.Run(0.6f);
+		Assert.True(levi.transform.position.x > (d[2].activeSelf ? d[2] : d[3]).transform.position.x);
+		Assert.Equal("2", k.Brojka.text);
+		levi.GetComponent<ZavrshioSkok>().Hop(); // the jump's animation event
+		Host.Run(0.6f);
+
+		// No tap: when they meet, the small one's trigger meets the big one and the round ends.
+		Host.Run(3.3f);
+		GameObject mali = d[1].activeSelf ? d[1] : d[3];
+		mali.SendMessage("OnTriggerEnter", (d[0].activeSelf ? d[0] : d[2]).GetComponent<Collider>());
+		Assert.False(hud.activeSelf);
+		Assert.Equal("2", k.ScoreText.text);
+		Assert.Equal(2, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(2, PlayerPrefs.GetInt("HighScoreWatch"));
+		Assert.True(revive.activeSelf);
+		Host.ClickAt(new Vector3(2, -3, 0));
+		Assert.True(revive2.activeSelf);
+		Assert.Equal("4", revive2.GetComponent<ReviveEkranWatchOut2>().brojKoinaBonus.text);
+		Host.ClickAt(new Vector3(-2, -3, 0));
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("PustiVideoReklame"));
+		kom.OdgledaoVideoReklame("");
+		Assert.True(kraj.activeSelf);
+		Assert.Equal("4", k.BrojkaCoinsFinal.text);
+		Assert.Equal(4, PlayerPrefs.GetInt("brojKoina"));
+		Konstante.pustenVideoIzMiniIgrica = false; Konstante.moguNotifikacije = true;
+	}
+}
+
+public class ConnectTest : Igra
+{
+	[Fact]
+	public void KrajPrikazujePoeneIDodajeNovciceUzVideoDupli()
+	{
+		PlayerPrefs.SetInt("brojKoina", 10);
+		LevelManager igra = null; xmlParserConnect xml = null; GameObject kraj = null, loader = null; KrajIgriceConnect k = null;
+		Host.Scene(() =>
+		{
+			Camera cam = MiniScena.Kamera();
+			igra = new GameObject("LevelManager").AddComponent<LevelManager>();
+			xml = new GameObject("XML").AddComponent<xmlParserConnect>();
+			xml.Tekstovi = Enumerable.Range(0, 12).Select(i => MiniScena.Tekst("Tekst" + i)).ToArray();
+			k = (kraj = MiniScena.Ekran("MenuFailed")).AddComponent<KrajIgriceConnect>();
+			k.smashCamera = cam; k.KlikZvuk = kraj.AddComponent<AudioSource>(); k.loader = loader = MiniScena.Ekran("Loader");
+			k.brojKoina = MiniScena.Tekst("Koini"); k.score = MiniScena.Tekst("Score"); k.highScore = MiniScena.Tekst("Najbolji");
+			MiniScena.Dugme("QuitDugme", kraj, 0, -4);
+		});
+		Host.Frame();
+		Assert.Equal("Juicy Splash goal 1", igra.targetDiscriptions[0]);
+		Assert.Equal("Juicy Splash goal 8", igra.targetDiscriptions[7]);
+		Assert.Equal("Mini-game text 75", xml.Tekstovi[0].text);
+
+		// The round is lost with 120 points and 5 coins won: the board brings up its end screen.
+		LevelManager.GlobalScore = 120; igra.CoinsWon = 5;
+		kraj.SetActive(true);
+		Host.Frame();
+		Assert.Equal("120", k.score.text);
+		Assert.Equal("120", k.highScore.text);
+		Assert.Equal("5", k.brojKoina.text);
+		Assert.Equal(15, PlayerPrefs.GetInt("brojKoina"));
+		kraj.SendMessage("OdgledaoVideoConncet"); // Komunikacija, after the double-coins video in scene 4
+		Assert.Equal("10", k.brojKoina.text);
+		Assert.Equal(20, PlayerPrefs.GetInt("brojKoina"));
+		Host.ClickAt(new Vector3(0, -4, 0));
+		Assert.True(loader.activeSelf);
+		kraj.SetActive(false);
+		Assert.Equal(0, LevelManager.GlobalScore);
 	}
 }
