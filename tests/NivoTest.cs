@@ -135,6 +135,7 @@ public class NivoTest : Igra, IDisposable
 			energija.dugmiciSoba = new DugmeSoba[0];
 			energija.levelKontroler = lk;
 		});
+		Konstante.kojaSoba = 0;
 		SceneManager.LoadScene(2);
 		Host.Frame();
 	}

@@ -67,6 +67,7 @@ public class PotrebeTest : Igra, IDisposable
 	[Fact]
 	public void PotrebePadajuDokSeIgraIDokJeIgracOdsutan()
 	{
+		Konstante.moguNotifikacije = Konstante.notifDozvojene = true; // kao na pocetku igre
 		KontrolaEnergija energija = Energija();
 		Host.Run(600, 1f);
 		Assert.Equal(new[] { 97, 96, 95, 99 }, Procenti());
