@@ -147,7 +147,7 @@ public class BojenjeNoktijuSve : MonoBehaviour
 
 	public void SacuvajSlikuZaStikereBezMat()
 	{
-		StartCoroutine("SacuvajSlikuStikeriINeMenjajMat");
+		StartCoroutine("SacuvajSlikuLakiranje");
 	}
 
 	/// <summary>

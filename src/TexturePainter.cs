@@ -243,6 +243,8 @@ public class TexturePainter : MonoBehaviour {
 
 	private void PostaviCetku(int tip, int rBroj)
 	{
+		farbanjeAktivno = tip < 4;
+		puderAktivan = tip == 4;
 		tipCetke = tip;
 		brojCetke = rBroj;
 		if (tipCetke == 0) {
@@ -340,6 +342,8 @@ public class TexturePainter : MonoBehaviour {
 	private void PoceoTribal(int broj)
 	{
 		idle = false;
+		farbanjeAktivno = false;
+		tribalAktivno = true;
 		zechicaAnimator.SetInteger("brojkaDeoGlave",11);
 		Debug.Log("pocinje tribal");
 		int vrSmk = broj + 1;
@@ -445,6 +449,7 @@ public class TexturePainter : MonoBehaviour {
 	private void PustioCetku()
 	{
 		AktiviranKarmin(false);
+		farbanjeAktivno = puderAktivan = tribalAktivno = false;
 		idle = true;
 		Debug.Log("pustio cetku");
 		StartCoroutine("PreIdle",false);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's rendering side: renderers, Material, Shader, Texture2D (real pixels, PNG through
-// StbImageSharp/StbImageWriteSharp), RenderTexture, Sprite, Mesh, Font, TextMesh, TextAsset, ParticleSystem. Nothing is drawn.
+// StbImageSharp/StbImageWriteSharp), RenderTexture, Sprite, Mesh, Font, TextMesh, TextAsset, ParticleSystem. Only a camera with a
+// target texture draws, plainly (Camera.Render).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -132,11 +133,16 @@ namespace UnityEngine
 		public void Apply() { } public void Apply(bool updateMipmaps) { } public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 		public bool Resize(int width, int height) { w = width; h = height; pikseli = new Color32[w * h]; return true; }
 		public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
-		/// <summary>Reads the pixels of the active RenderTexture; with no renderer that is its clear colour.</summary>
+		/// <summary>Reads the pixels of the active RenderTexture as an active camera drawing into it (Camera.Render) leaves them,
+		/// as Unity's cameras draw into their target every frame; with no camera drawn it holds its clear colour.</summary>
 		public void ReadPixels(Rect source, int destX, int destY)
 		{
-			Color c = RenderTexture.active != null ? RenderTexture.active.boja : Color.black;
-			for (int y = 0; y < (int)source.height; y++) for (int x = 0; x < (int)source.width; x++) SetPixel(destX + x, destY + y, c);
+			RenderTexture rt = RenderTexture.active;
+			Camera kamera = rt == null ? null : Camera.allCameras.FirstOrDefault(k => k.targetTexture == rt);
+			if (kamera != null) kamera.Render();
+			for (int y = 0; y < (int)source.height; y++)
+				for (int x = 0; x < (int)source.width; x++)
+					SetPixel(destX + x, destY + y, rt == null ? Color.black : rt.Piksel((int)source.x + x, (int)source.y + y));
 		}
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { ReadPixels(source, destX, destY); }
 
@@ -176,6 +182,8 @@ namespace UnityEngine
 	public class RenderTexture : Texture
 	{
 		internal Color boja = Color.black;
+		internal Color[] pikseli;	// what a camera drew last
+		internal Color Piksel(int x, int y) { return pikseli == null ? boja : pikseli[Math.Clamp(y, 0, height - 1) * width + Math.Clamp(x, 0, width - 1)]; }
 		public static RenderTexture active;
 		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
 		public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) { }
