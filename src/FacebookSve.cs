@@ -91,6 +91,7 @@ public class FacebookSve : MonoBehaviour {
 	public void CallFBLogout() {
 		FB.LogOut ();
 		int brojDece = facebookHolder.childCount;
+		if (inviteScrollDugme.parent == facebookHolder) brojDece--; // dugme za invite (zadnje dete) ostaje
 		for (int i = 0; i < brojDece; i++) {
 			DestroyImmediate(facebookHolder.GetChild(0).gameObject);
 		}
@@ -386,6 +387,7 @@ public class FacebookSve : MonoBehaviour {
 
 	public void PodesiPoljaZaPrikazPrijatelja(){
 
+		inviteScrollDugme.parent = null; // dugme za invite se ne brise, vraca se na kraj liste
 		int brojDece = facebookHolder.childCount;
 		for (int i = 0; i < brojDece; i++) {
 			DestroyImmediate(facebookHolder.GetChild(0).gameObject);

@@ -42,16 +42,19 @@ namespace Facebook.Unity
 
 	public static class FB
 	{
-		// The hook for tests: set LoggedInUserId (and UserName) and the next log-in succeeds as that user.
+		// The hook for tests: set LoggedInUserId (and UserName) and the next log-in succeeds as that user, whose friends
+		// who play the game are Friends (id, name).
 		public static class StandIn
 		{
 			public static string LoggedInUserId;
 			public static string UserName;
+			public static readonly Dictionary<string, string> Friends = new Dictionary<string, string>();
 
 			public static void Reset()
 			{
 				LoggedInUserId = null;
 				UserName = null;
+				Friends.Clear();
 				IsInitialized = false;
 				AccessToken.CurrentAccessToken = null;
 			}
@@ -84,7 +87,8 @@ namespace Facebook.Unity
 			AccessToken.CurrentAccessToken = null;
 		}
 
-		// Signed in: "/me..." gives id, name and first_name, a ".../picture" path a blank picture, anything else an empty data list.
+		// Signed in: "/me?..." gives id, name and first_name, "/me/friends..." StandIn.Friends, a ".../picture" path a blank
+		// picture, anything else an empty data list.
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback)
 		{
 			Debug.Log("FB.API " + method + " " + query);
@@ -98,6 +102,11 @@ namespace Facebook.Unity
 				dict["id"] = AccessToken.CurrentAccessToken.UserId;
 				dict["name"] = name;
 				dict["first_name"] = name.Split(' ')[0];
+			} else if (query.StartsWith("/me/friends")) {
+				var friends = new List<object>();
+				foreach (KeyValuePair<string, string> f in StandIn.Friends)
+					friends.Add(new Dictionary<string, object> { { "id", f.Key }, { "name", f.Value } });
+				dict["data"] = friends;
 			} else if (!query.Contains("/picture")) {
 				dict["data"] = new List<object>();
 			}

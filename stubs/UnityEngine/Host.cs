@@ -43,12 +43,12 @@ namespace UnityEngine
 			imenaScena[index] = name;
 		}
 
-		/// <summary>Clears everything: objects, scenes, time, input, PlayerPrefs in memory. persistentDataPath is set to <paramref name="persistentDataPath"/>.</summary>
+		/// <summary>Clears everything: objects, scenes (loaded at the end of the frame again), time, input, PlayerPrefs in memory. persistentDataPath is set to <paramref name="persistentDataPath"/>.</summary>
 		public static void Reset(string persistentDataPath)
 		{
 			foreach (GameObject go in GameObject.Svi.ToList()) go.Unisti();
 			GameObject.Svi.Clear(); ZaUnistenje.Clear(); zakazano.Clear(); graditelji.Clear(); imenaScena.Clear(); ucitavanja.Clear();
-			scenaNaCekanju = null; scenaNaCekanjuIme = null;
+			scenaNaCekanju = null; scenaNaCekanjuIme = null; LoadScenes = true;
 			Time.Reset(); Input.Reset(); SceneManager.Reset(); Debug.Log_.Clear(); AndroidJavaObject.Calls.Clear(); Application.Reset();
 			Application.persistentDataPath = persistentDataPath;
 			System.IO.Directory.CreateDirectory(persistentDataPath);
