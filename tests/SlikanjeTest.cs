@@ -86,7 +86,7 @@ public class SlikanjeTest : Igra
 		Host.Scene(() => { var k = new GameObject("Komunikacija").AddComponent<Komunikacija>(); k.enabled = false; k.watermark = new Texture2D(4, 4); });	// Start joj je prosao u prvoj sceni
 		Camera hud = Kamera("HudKamera", new Vector3(0, -50, -5), 5f);
 		Directory.CreateDirectory(Application.persistentDataPath + "/MyPregnantEmma");
-		string prva = Foto(1, 10), druga = prva.Replace("01", "02");
+		string prva = Foto(1, 10), druga = prva.Replace("Photo01", "Photo02");
 		PlayerPrefs.SetInt("brojka", 1);
 		ScreenShotKontrolerDrugeScene foto = null;
 		ShareSlikeEkranDrugeScene g = null;
