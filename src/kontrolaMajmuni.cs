@@ -24,6 +24,7 @@ public class kontrolaMajmuni : MonoBehaviour {
 	public TextMesh scoreTXT, coinsTXT;
 	public GameObject shakeEfekat;
 	GameObject metak;
+	bool zaustavljen;
 
 	void Start(){
 		pauza = krajIgre = animacijaZaKrajIgre = aktivnaBomba = aktivnoSmanjivanje = StartStopNivo = zastaniStartStop = false;
@@ -39,10 +40,14 @@ public class kontrolaMajmuni : MonoBehaviour {
 	}
 
 	void Update(){
-		if(!gamePlay || pauza || krajIgre || tutorijal){
+		// The pause and the tutorial close on Escape's key-down, maybe earlier in this same frame:
+		// the pause opens on a key-down only when the last frame was play too.
+		bool bioZaustavljen = zaustavljen;
+		zaustavljen = !gamePlay || pauza || krajIgre || tutorijal;
+		if(zaustavljen){
 			return;
 		}
-		if(Input.GetKeyUp(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape) && !bioZaustavljen){
 			ekrani.UpaliEkran(2);
 		}
 		else if(Input.GetMouseButtonDown(0) && metak == null){

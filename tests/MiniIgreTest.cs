@@ -101,6 +101,13 @@ public class MajmuniTest : Igra
 		Host.ClickAt(Vector3.zero);
 		Assert.True(ekrani[3].activeSelf);
 		Assert.True(zvuci.Zvuci[0].GetComponent<AudioSource>().isPlaying);
+		// Escape opens the pause, and one more Escape closes it: the round goes on.
+		Host.Key(KeyCode.Escape);
+		Assert.True(ekrani[2].activeSelf);
+		Host.Key(KeyCode.Escape);
+		Host.Frame();
+		Assert.True(ekrani[3].activeSelf);
+		Assert.False(kontrolaMajmuni.pauza);
 
 		// A cake past both monkeys ends the round: the double-coins offer, then the bonus it would miss.
 		Host.ClickAt(new Vector3(0, 4, 0));
