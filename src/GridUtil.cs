@@ -28,6 +28,20 @@ public class GridUtil {
 		return false;
 	}
 
+	/// <summary>Whether a pair's element or drawn line is on the cell.</summary>
+	public static bool CellDrawn(List<Level.ElementsPair> pairs, int cell){
+		foreach(Level.ElementsPair p in pairs){
+			if(p.firstElement.index == cell || p.secondElement.index == cell || p.drawnPath.Contains(cell)){
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public static bool Neighbours(int a, int b, int rows, int cols){
+		return Susedi(a, rows, cols).Contains(b);
+	}
+
 	static List<int> Susedi(int cell, int rows, int cols){
 		List<int> s = new List<int>();
 		if(cell / cols > 0) s.Add(cell - cols);

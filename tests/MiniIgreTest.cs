@@ -145,10 +145,10 @@ public class DrawLinesTest : Igra
 	}
 
 	[Fact]
-	public void NivoPunTajmerIsticeUPonuduPaVideoDoKraja()
+	public void NacrtanNivoDajePoeneINovcicePaTajmerIsticeUPonuduIVideoDoKraja()
 	{
 		NoviTajmer.sekundeDoKraja = 13f; NoviTajmer.tajmerUpaljen = false;
-		SelectLevelManualy.brojOsvojenihNovcica = 3; SelectLevelManualy.brojOsvojenihPoena = 7; SelectLevelManualy.odgledaoVideoDrawLines = false;
+		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = SelectLevelManualy.partijaPoRedu = 0; SelectLevelManualy.odgledaoVideoDrawLines = false;
 		GameManager igra = null; UIEvents ui = null; GameObject hud = null, pocetni = null, revive = null, kraj = null, pauza = null;
 		Host.Scene(() =>
 		{
@@ -177,11 +177,26 @@ public class DrawLinesTest : Igra
 		});
 		Host.Frame();
 		ProveriMrezu(igra.level, 5, 5);
-		Assert.Equal("3", hud.GetComponent<HudKontrola>().novciciTxt.text);
 		TextMesh tajmer = GameObject.Find("tajmerTXT").GetComponent<TextMesh>();
 		Assert.Equal("15", tajmer.text);
 		Host.Click(new Vector3(100, 100, 0));
 		Assert.False(pocetni.activeSelf);
+
+		// Each pair drawn along the cells that join it: the level gives a point and a coin a pair, and the next one is laid out.
+		Func<int, Vector3> polje = i => Camera.main.WorldToScreenPoint(igra.transform.Find("Polje" + i).position);
+		var parovi = igra.level.elementsPairs.ToList();
+		foreach (Level.ElementsPair p in parovi)
+		{
+			Host.MouseDown(polje(p.helpPath[0]));
+			foreach (int i in p.helpPath.Skip(1).SkipLast(1)) Host.MouseMove(polje(i));
+			Host.MouseUp(polje(p.helpPath.Last()));
+		}
+		Assert.Equal(parovi.Count, SelectLevelManualy.brojOsvojenihPoena);
+		Assert.Equal(parovi.Count, SelectLevelManualy.brojOsvojenihNovcica);
+		Assert.Equal(1, SelectLevelManualy.partijaPoRedu);
+		Assert.Equal(parovi.Count.ToString(), hud.GetComponent<HudKontrola>().poeniTxt.text);
+		Assert.DoesNotContain(parovi[0], igra.level.elementsPairs);
+		ProveriMrezu(igra.level, 5, 5);
 		Host.Run(5f);
 		string prePauze = tajmer.text;
 		ui.PauseGameButtonEvent();
@@ -201,11 +216,11 @@ public class DrawLinesTest : Igra
 		Assert.False(revive.activeSelf);
 		Assert.True(kraj.activeSelf);
 		Host.Frame();
-		Assert.Equal("6", kraj.GetComponent<KrajIgriceDrawLines>().novcicTxt.text);
-		Assert.Equal(6, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(7, PlayerPrefs.GetInt("scoreDrawLines"));
+		Assert.Equal((2 * parovi.Count).ToString(), kraj.GetComponent<KrajIgriceDrawLines>().novcicTxt.text);
+		Assert.Equal(2 * parovi.Count, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(parovi.Count, PlayerPrefs.GetInt("scoreDrawLines"));
 		Assert.False(SelectLevelManualy.odgledaoVideoDrawLines);
-		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = 0;
+		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = SelectLevelManualy.partijaPoRedu = 0;
 	}
 
 	[Fact]
