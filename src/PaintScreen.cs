@@ -2,6 +2,7 @@
  * The painting screen's way out. Done keeps the painted page under Finished/Photo<page>.png for
  * sharing and asks whether it goes in the room (ZaRoomDecorEkran, screen 3); from there the page
  * hangs on the living room's canvas or the share screen (2) follows. Screens: 0 library, 1 painting.
+ * A tap on a colour button picks its colour, a tap on the page (paintControl's plane) fills there.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -13,10 +14,16 @@ public class PaintScreen : MonoBehaviour {
 	public ScreensControl screenControl;
 	public Material paintMat;
 	string rez = string.Empty;
+	RaycastHit pogodak;
 
 	void Update(){
 		if(Input.GetMouseButtonDown(0)){
 			rez = Raycast();
+			if(rez.StartsWith("ColorButton")){
+				screenControl.paintControl.boja = pogodak.transform.GetComponent<Renderer>().material.color;
+			}else if(rez == screenControl.paintControl.name){
+				screenControl.paintControl.Oboji(pogodak.textureCoord);
+			}
 		}
 		else if(Input.GetMouseButtonUp(0) && rez == "DoneButton" && Raycast() == rez){
 			Zavrsi();
@@ -41,9 +48,8 @@ public class PaintScreen : MonoBehaviour {
 		screenControl.EnableScreen(2);
 	}
 	string Raycast(){
-		RaycastHit hit;
-		if(Physics.Raycast(HudCamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out hit, 30f)){
-			return hit.transform.name;
+		if(Physics.Raycast(HudCamera.ScreenPointToRay(Input.mousePosition + Vector3.forward * 4.71f), out pogodak, 30f)){
+			return pogodak.transform.name;
 		}
 		return string.Empty;
 	}

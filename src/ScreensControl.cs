@@ -18,6 +18,10 @@ public class ScreensControl : MonoBehaviour {
 	public Camera mainCam;
 	public TextMesh[] coinsNum;//u scenama za da se pisu novcici manji tekst
 	public Text[] coinsNumUI;//u scenama za da se pisu novcici manji tekst
+	public Camera HudCamera;//tapovi po biblioteci (ekran 0)
+	public PodesiPaintBox[] kutije;//stranice biblioteke, redom kao CommunicationColoringPages.imagesArrangeArray
+	public int[] cene;//cena svake stranice u novcicima, 0 je besplatna
+	int pritisnuta=-1;
 	bool pauza = false;
 	void Start () {
 			pauza=true;
@@ -27,6 +31,7 @@ public class ScreensControl : MonoBehaviour {
 				soundCtrl = GameObject.Find ("Sounds").GetComponent<SoundControl>();
 		}
 		OsveziBrojCoina ();
+		PodesiBiblioteku ();
 	TurnOffAllScreens();
 	SetUpMainCam();
 	if (nextImage==false){
@@ -91,6 +96,42 @@ public void DestroyInActiveScreens(){
 	Destroy(screens[0]);
 	Destroy(screens[4]);
 	Resources.UnloadUnusedAssets();
+}
+//Biblioteka: besplatne stranice su otkljucane, zakljucana se kupuje novcicima pa ostaje otkljucana
+void PodesiBiblioteku(){
+	for (int i=0;i<kutije.Length;i++){
+		int slika=CommunicationColoringPages.imagesArrangeArray[i];
+		if (cene[i]==0){PlayerPrefs.SetInt("unlocked"+slika,1);}
+		kutije[i].PodesiSliku(false,cene[i],PlayerPrefs.HasKey("unlocked"+slika),"");
+		kutije[i].PodesiGlavnuSliku(true,slika);
+	}
+}
+void Update(){
+	if (screens[0]==null || screens[0].activeSelf==false){return;}
+	if (Input.GetMouseButtonDown(0)){
+		pritisnuta=KutijaPodPrstom();
+	}else if (Input.GetMouseButtonUp(0) && pritisnuta>=0 && KutijaPodPrstom()==pritisnuta){
+		OdaberiSliku(pritisnuta);
+	}
+}
+int KutijaPodPrstom(){
+	RaycastHit hit;
+	if (Physics.Raycast(HudCamera.ScreenPointToRay(Input.mousePosition+Vector3.forward*4.71f),out hit,30f)){
+		return System.Array.IndexOf(kutije,hit.transform.GetComponent<PodesiPaintBox>());
+	}
+	return -1;
+}
+void OdaberiSliku(int i){
+	int slika=CommunicationColoringPages.imagesArrangeArray[i];
+	if (PlayerPrefs.HasKey("unlocked"+slika)==false){
+		if (BuyWithCoins(cene[i])==false){
+			return;
+		}
+		PlayerPrefs.SetInt("unlocked"+slika,1);
+		kutije[i].PodesiSliku(false,cene[i],true,"");
+	}
+	textureNum=slika;
+	OpenImageFromLibrary();
 }
 //linkovi
 

@@ -317,6 +317,7 @@ public class BojankeTest : Igra
 			ekrani.screens = s; ekrani.mainCam = cam; ekrani.rtMat = new Material((Shader)null);
 			ekrani.bigRT = new RenderTexture(8, 8, 0); ekrani.smallRT = new RenderTexture(4, 4, 0);
 			ekrani.coinsNum = new[] { koini = new GameObject("Koini").AddComponent<TextMesh>() }; ekrani.coinsNumUI = new Text[0];
+			ekrani.kutije = new PodesiPaintBox[0]; ekrani.cene = new int[0];
 			ekrani.paintControl = new GameObject("PaintPlane").AddComponent<PaintControlLogic>();
 			ekrani.paintControl.paintMat = platno;
 			PaintScreen ps = s[1].AddComponent<PaintScreen>();
