@@ -1,6 +1,6 @@
 /*
- * Sets the page to paint on the paint plane: the chosen page's blank picture when opened from the
- * library, otherwise the page as the player last left it if it was kept. Oboji fills the region
+ * Sets the page to paint on the paint plane: the page as the player last left it if it was kept,
+ * otherwise the chosen page's blank picture. Oboji fills the region
  * under a tap with the chosen colour and keeps the page as it now stands.
  */
 using UnityEngine;
@@ -15,7 +15,7 @@ public class PaintControlLogic : MonoBehaviour {
 
 	public void SetUpPaintPlane(string odakle){
 		Texture2D slika = Resources.Load<Texture2D>((CommunicationColoringPages.smallScreen ? "ResourcesColoring/SmallImages/" : "ResourcesColoring/Images/") + ScreensControl.textureNum);
-		if(odakle != "library" && File.Exists(Sacuvana())){
+		if(File.Exists(Sacuvana())){
 			slika.LoadImage(File.ReadAllBytes(Sacuvana()));
 		}
 		paintMat.mainTexture = slika;

@@ -103,7 +103,7 @@ void PodesiBiblioteku(){
 		int slika=CommunicationColoringPages.imagesArrangeArray[i];
 		if (cene[i]==0){PlayerPrefs.SetInt("unlocked"+slika,1);}
 		kutije[i].PodesiSliku(false,cene[i],PlayerPrefs.HasKey("unlocked"+slika),"");
-		kutije[i].PodesiGlavnuSliku(true,slika);
+		kutije[i].PodesiGlavnuSliku(false,slika);
 	}
 }
 void Update(){

@@ -63,5 +63,8 @@ public class BojankaTest : Igra
 			t.LoadImage(File.ReadAllBytes(Path.Combine(folder, f, "Photo2.png")));
 			Assert.Equal(Color.red, t.GetPixel(3, 1));
 		}
+		ScreensControl ponovo = Object.FindObjectOfType<ScreensControl>();
+		ponovo.OpenImageFromLibrary();
+		Assert.Equal(Color.red, ((Texture2D)platno.mainTexture).GetPixel(3, 1));
 	}
 }
