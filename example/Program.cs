@@ -1,6 +1,7 @@
-// The start: does Unity's part for the game's first scene (a Komunikacija object with its loader and XML objects), then
-// runs frames. Scene 1 (the loading screen) is built when the game asks for it; the program stops when the game asks for
-// the next scene (10, the intro, on the very first run; 2, the pet's home, afterwards) and saves PlayerPrefs as on quit.
+// The start: does Unity's part for the game's first scene (a Komunikacija object with its ForcedUpdateHelper, GooglePlay,
+// loader and XML objects) and the Android app's (it reports the game's version), then runs frames. Scene 1 (the loading
+// screen) is built when the game asks for it; the program stops when the game asks for the next scene (10, the intro, on
+// the very first run; 2, the pet's home, afterwards) and saves PlayerPrefs as on quit.
 using System;
 using System.IO;
 using UnityEngine;
@@ -26,7 +27,10 @@ static class Program
 		{
 			GameObject go = new GameObject("Komunikacija");
 			go.AddComponent<SaveLoadControll>();
+			go.AddComponent<ForcedUpdateHelper>();
 			Komunikacija k = go.AddComponent<Komunikacija>();
+			k.gplaySkripta = new GameObject("GooglePlay").AddComponent<GPlaySkripta>();
+			k.gplaySkripta.transform.SetParent(go.transform);
 			k.interstitialData1 = ScriptableObject.CreateInstance<NativeInterstitialData>();
 			k.interstitialData2 = ScriptableObject.CreateInstance<NativeInterstitialData>();
 			k.loader = new GameObject("loader");
@@ -36,6 +40,9 @@ static class Program
 			k.xmlObjekat = new GameObject("XML");
 			k.xmlObjekat.SetActive(false);
 		});
+		Host.Frame();
+		GameObject.Find("Komunikacija").SendMessage("TrenutnaVerzijaIgre", "1"); // the Android app reports its version code
+		Console.WriteLine("Version 1, update needed: " + Konstante.imaUpdate);
 		while (Host.RequestedScene == null || Host.RequestedScene == 1)
 		{
 			Host.LoadRequestedScene();

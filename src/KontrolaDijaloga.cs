@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Dijalozi glavne scene po indeksu (npr. 2 SharePonude, 5 SleepTajmerDijalogNormal, 9 ToTired, 11 Volume, 12 Quit,
+// Dijalozi glavne scene po indeksu (npr. 2 SharePonude, 5 SleepTajmerDijalogNormal, 7 SoftwareCheck, 9 ToTired, 11 Volume, 12 Quit,
 // 27 dozvola za notifikacije); dijalog sam javlja Konstante.dialogActive u OnEnable/OnDisable
 public class KontrolaDijaloga : MonoBehaviour
 {

@@ -86,6 +86,9 @@ public class KontrolaEnergija : MonoBehaviour {
 			}
 		}
 
+		// Tus tece samo dok ga prst drzi: pusten pre nego sto je opran (PranjeStao) vise ne pere
+		pereSe = pereSe && Input.GetMouseButton (0);
+
 		int kupatilo = energijaKupatilo;
 		int cistoca = trenutnaVrednostCistoce;
 

@@ -776,6 +776,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 	public void UpaliUpdateDostupanDialog() 
 	{
 		PodesiPrePaljenjaDialoga(true);
+		dijalozi.PrikaziDijalog(7);
 	}
 
 	public void UpaliSleepTajmerDijalogNormal() 

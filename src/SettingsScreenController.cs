@@ -376,11 +376,11 @@ public class SettingsScreenController : MonoBehaviour {
 
 	public void SetDateOfBirthAndSize()
 	{
-		if(!PlayerPrefs.HasKey("DateOfBirth"))
+		if(!PlayerPrefs.HasKey("datumRodjenja"))
 		{
-			PlayerPrefs.SetString("DateOfBirth",System.DateTime.Now.ToShortDateString().ToString());
+			PlayerPrefs.SetString("datumRodjenja",System.DateTime.Now.ToShortDateString().ToString());
 		}
-		dateOfBirthTextMesh.text = PlayerPrefs.GetString("DateOfBirth");
+		dateOfBirthTextMesh.text = PlayerPrefs.GetString("datumRodjenja");
 
 		int[] idTextova = {103,104,105,106,107,108};
 		

@@ -91,7 +91,7 @@ public abstract class GlavnaScena : Igra, IDisposable
 
 	protected static void Tapni(string ime) { Host.ClickAt(GameObject.Find(ime).transform.position); }
 
-	/// <summary>Komunikacija as the first scene holds it: its loader child (LoaderUlaz, off) and the XML object (off).</summary>
+	/// <summary>Komunikacija as the first scene holds it: ForcedUpdateHelper, its GooglePlay child, its loader child (LoaderUlaz, off) and the XML object (off).</summary>
 	protected static Komunikacija Ulaz()
 	{
 		Konstante.putanjaDoLogoa = Application.persistentDataPath + "/NativeAdImage/logo.png";
@@ -100,7 +100,10 @@ public abstract class GlavnaScena : Igra, IDisposable
 		{
 			GameObject go = new GameObject("Komunikacija");
 			go.AddComponent<SaveLoadControll>();
+			go.AddComponent<ForcedUpdateHelper>();
 			k = go.AddComponent<Komunikacija>();
+			k.gplaySkripta = new GameObject("GooglePlay").AddComponent<GPlaySkripta>();
+			k.gplaySkripta.transform.SetParent(go.transform);
 			k.interstitialData1 = ScriptableObject.CreateInstance<NativeInterstitialData>();
 			k.interstitialData2 = ScriptableObject.CreateInstance<NativeInterstitialData>();
 			k.watermark = new Texture2D(40, 8);

@@ -426,6 +426,27 @@ public class SobeTest : Igra, IDisposable
 		Assert.Equal(28, avatar.GetInteger("BrojAnimacije"));
 	}
 
+	[Fact]
+	public void TusPustenPreNegoStoJeOpranNeZaustavljaPrljanje()
+	{
+		PlayerPrefs.SetInt("trenutnaVrednostCistoce", 50);
+		Scena<TusiranjeSoba>(9, s =>
+		{
+			s.dressCharacter = Katalog(neaktivno.AddComponent<DressCharacter>(), 6);
+			s.logicKupatilo = Katalog(neaktivno.AddComponent<DecorKupatilo>(), 5);
+			s.pozicijaUsta = Novi<Transform>("Usta");
+			s.drzacPene = Novi<Transform>("DrzacPene");
+			s.SapunCeoTransform = Novi<Transform>("Sapunce");
+			s.TusCeoTransform = Kol(Novi<Transform>("TUSSS"), new Vector3(-2, 3, 0));
+		});
+		protok.UpaliKupanjeSobu();
+		Host.Frame();
+		Host.MouseDown(kamera.WorldToScreenPoint(new Vector3(-2, 3, 0)));
+		Host.MouseUp(Input.mousePosition);
+		Host.Run(600f, 1f);
+		Assert.Equal(48, energija.VratiEnergijuCistoce());
+	}
+
 	void IDisposable.Dispose()
 	{
 		Konstante.mazisAvatara = Konstante.spavaAvatar = Konstante.pishkiMuSe = Konstante.prljavJe = Konstante.prljaviZubi = false;

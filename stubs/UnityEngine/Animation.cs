@@ -194,6 +194,14 @@ namespace UnityEngine
 		public void AddTorque(Vector3 t) { angularVelocity += t * Time.fixedDeltaTime / mass; }
 		public void MovePosition(Vector3 p) { transform.position = p; }
 		public void Sleep() { velocity = Vector3.zero; }
+		// Each frame the host turns the body by its angular velocity (radians a second), slowed by angularDrag
+		internal void Okreni(float dt)
+		{
+			if (isKinematic) return;
+			angularVelocity *= Mathf.Clamp01(1f - angularDrag * dt);
+			float ugao = angularVelocity.magnitude * Mathf.Rad2Deg * dt;
+			if (ugao > 0f) transform.rotation = Quaternion.AngleAxis(ugao, angularVelocity.normalized) * transform.rotation;
+		}
 	}
 	public class Rigidbody2D : Component
 	{

@@ -104,6 +104,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in skripte)
 				if (Zivo(mb) && !mb.pokrenutStart && mb.probudjenoBudjenje) { mb.pokrenutStart = true; Poruke.Pozovi(mb, "Start"); }
 			foreach (MonoBehaviour mb in skripte) if (Zivo(mb)) Poruke.Pozovi(mb, "FixedUpdate");
+			foreach (Rigidbody r in GameObject.Svi.Where(g => g.activeInHierarchy).SelectMany(g => g.komponente.OfType<Rigidbody>()).ToList()) r.Okreni(Time.deltaTime);
 			foreach (MonoBehaviour mb in skripte) if (Zivo(mb)) Poruke.Pozovi(mb, "Update");
 			foreach (var z in zakazano.Where(z => z.vreme <= Time.time).ToList()) { zakazano.Remove(z); z.akcija(); }
 			foreach (MonoBehaviour mb in skripte)
