@@ -184,6 +184,8 @@ public class EkraniTest : Igra
 		Drawer fioka = null;
 		SettingsScreenController podesavanja = null;
 		GameObject zvukDugme = null, notifDugme = null, legal = null, xLegal = null, jezik = null, xFioka = null;
+		string rodjen = DateTime.Now.AddDays(-7).ToShortDateString();
+		PlayerPrefs.SetString("datumRodjenja", rodjen); // igra instalirana pre nedelju dana
 		GlavnaScena(() =>
 		{
 			var drzac = Go("LevelHolder");
@@ -208,7 +210,7 @@ public class EkraniTest : Igra
 
 		kp.UpaliSettings();
 		Assert.Equal("Emma", fioka.input.text);
-		Assert.Equal(DateTime.Now.ToShortDateString(), podesavanja.dateOfBirthTextMesh.text);
+		Assert.Equal(rodjen, podesavanja.dateOfBirthTextMesh.text);
 		Assert.Equal("English", podesavanja.imeJezika.text);
 		SamoUpaljen(podesavanja.zastaveDrzava, 0);
 		Assert.True(podesavanja.checkMuzika.activeSelf && podesavanja.checkNotif.activeSelf);
@@ -309,6 +311,30 @@ public class EkraniTest : Igra
 		Assert.Equal(1995, PlayerPrefs.GetInt("GodishteIgraca"));
 		Assert.Contains("PodesiGodineIPol(1995, 1)", AndroidJavaObject.Calls);
 		Assert.True(loader.activeSelf);
+	}
+
+	[Fact]
+	public void StarijaVerzijaNaStartuPokazujeUpdate()
+	{
+		GameObject update = null;
+		GlavnaScena(() =>
+		{
+			var kom = Go("Komunikacija").AddComponent<Komunikacija>();
+			kom.enabled = false;
+			kom.gameObject.AddComponent<ForcedUpdateHelper>().minimalnaVerzija = 40;
+			kom.TrenutnaVerzijaIgre("39");
+			Dijalog<SoftwareCheck>(7);
+			update = Dugme("DugmeUpdateGame", dijalozi[7], 2);
+		});
+		SamoUpaljen(dijalozi, 7);
+		Animator slajd = dijalozi[7].GetComponent<SoftwareCheck>().dijalogSlideAnim;
+		Assert.True(slajd.GetBool("DijalogSpusten"));
+		Tapni(update);
+		Assert.Contains("RazneFunkcije(RateUS, Engleski)", AndroidJavaObject.Calls);
+		Assert.False(slajd.GetBool("DijalogSpusten"));
+		Host.Run(1.1f);
+		Assert.DoesNotContain(dijalozi, d => d.activeSelf);
+		Assert.False(Konstante.imaUpdate);
 	}
 
 	[Fact]
