@@ -115,11 +115,11 @@ public abstract class GlavnaScena : Igra, IDisposable
 	}
 
 	/// <summary>The first scene, then scene 2 with what <paramref name="ostalo"/> adds.</summary>
-	protected void Glavna(Action ostalo = null)
+	protected void Glavna(Action ostalo = null, string jezik = "Engleski")
 	{
 		kom = Ulaz();
 		Host.Frame();
-		kom.PodesiJezik("Engleski");
+		kom.PodesiJezik(jezik);
 		Host.RegisterScene(2, "Glavna", () =>
 		{
 			Camera kamera = Sa<Camera>(Go("HudCamera"));
