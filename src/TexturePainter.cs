@@ -92,6 +92,8 @@ public class TexturePainter : MonoBehaviour {
 	public Transform laznoDesnoOko, laznoLevoOko;
 	private bool aktivanKarmin;
 	public float blizinaLookAt_Z, blizinaLookAt_Y;
+	private Transform cetkaUPrstima;
+	private Vector3 pocPozCetke;
 
 	void UkljuciBrisanje()
 	{
@@ -284,6 +286,12 @@ public class TexturePainter : MonoBehaviour {
 			UgasiSlusanje("aaa");
 			rez3dKamera = RaycastFunct3DCamera(Input.mousePosition);
 			rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
+			if(rez3dKamera.StartsWith("Cetka"))
+			{
+				cetkaUPrstima = GameObject.Find(rez3dKamera).transform;
+				pocPozCetke = cetkaUPrstima.position;
+				UzetaCetka(rez3dKamera);
+			}
 		}
 
 		if (Input.GetMouseButtonUp(0))
@@ -313,6 +321,12 @@ public class TexturePainter : MonoBehaviour {
 
 		if (Input.GetMouseButton(0))
 		{
+			if(cetkaUPrstima != null)
+			{
+				// vrh cetke prati prst, na dubini na kojoj je cetka uzeta
+				Vector3 prst = sceneCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, sceneCamera.WorldToScreenPoint(vrhCetke.position).z));
+				cetkaUPrstima.position += prst - vrhCetke.position;
+			}
 			if(puderAktivan)
 			{
 				ProveriPuder();
@@ -451,6 +465,11 @@ public class TexturePainter : MonoBehaviour {
 		AktiviranKarmin(false);
 		farbanjeAktivno = puderAktivan = tribalAktivno = false;
 		idle = true;
+		if(cetkaUPrstima != null)
+		{
+			cetkaUPrstima.position = pocPozCetke;
+			cetkaUPrstima = null;
+		}
 		Debug.Log("pustio cetku");
 		StartCoroutine("PreIdle",false);
 

@@ -89,7 +89,12 @@ public class SminkanjeTest : Igra
 			s.brushContainer = Go("Cetke").transform; s.brushContainerGlitter = Go("CetkeGlitter", new Vector3(20, 0, 0)).transform;
 			s.podesavanjeKolajdera = lk; s.drugiKolajderi = drugi;
 			s.kopiranjeTeksture = false;
-			s.vrhoviCetkeSenka = Enumerable.Repeat(s.vrhPuder = s.vrhBrisanje = Go("VrhCetke").transform, 14).ToArray();
+			// cetke na polici ispod lica; vrh svake je malo iznad drske
+			s.vrhoviCetkeSenka = Enumerable.Repeat(Go("VrhCetke").transform, 14).ToArray();
+			s.vrhoviCetkeSenka[1] = Cetka("CetkaSenka2", 99.5f);
+			s.vrhoviCetkeSenka[13] = Cetka("CetkaSenka14", 99.8f);
+			s.vrhBrisanje = Cetka("CetkaSkidanje", 100.1f);
+			s.vrhPuder = Cetka("CetkaPuder", 100.4f);
 			s.bojeCetkeSenka = Enumerable.Repeat(Senka, 14).ToArray();
 			s.imaGlitterSenke = Enumerable.Range(0, 14).Select(i => i == 1 || i == 13).ToArray();
 			s.zvuciSminka = Enumerable.Range(0, 8).Select(i => go.AddComponent<AudioSource>()).ToArray();
@@ -106,13 +111,19 @@ public class SminkanjeTest : Igra
 		s.SetBrushSize(0.2f);
 	}
 
-	// the player takes a brush, holds its tip on the face (finger at mis) and lets go
-	void Potez(string cetka, Vector3 mis = default)
+	static Transform Cetka(string ime, float x)
 	{
-		s.UzetaCetka(cetka);
-		s.vrhPuder.position = new Vector3(100, 0, 2);
-		Host.MouseDown(mis); Host.Frame();
-		Host.MouseUp(mis); Host.Run(0.2f);
+		return Go("Vrh", new Vector3(x, -0.8f, 2), Dugme(ime, new Vector3(x, -0.9f, 2), vel: 0.2f).transform).transform;
+	}
+
+	// the player puts a finger on a brush, drags it over the face (to mis, or the face centre) and lets go
+	void Potez(string cetka, Vector3? mis = null)
+	{
+		var kamera = s.sceneCamera;
+		Host.MouseDown(kamera.WorldToScreenPoint(GameObject.Find(cetka).transform.position));
+		Host.MouseMove(mis ?? kamera.WorldToScreenPoint(new Vector3(100, 0, 5)));
+		Host.MouseUp(mis ?? kamera.WorldToScreenPoint(new Vector3(100, 0, 5)));
+		Host.Run(0.2f);
 	}
 
 	[Fact]
@@ -136,8 +147,8 @@ public class SminkanjeTest : Igra
 		Assert.Equal(Color.black, glitter.GetPixel(32, 32));
 		Assert.Equal(Color.white, lice.GetPixel(4, 4));
 
-		s.UzetaCetka("CetkaPuder");
-		Host.MouseDown(default);
+		Host.MouseDown(s.sceneCamera.WorldToScreenPoint(new Vector3(100.4f, -0.9f, 2)));
+		Host.MouseMove(s.sceneCamera.WorldToScreenPoint(new Vector3(100, 0, 5)));
 		Assert.True(s.parPuder.enableEmission);
 		Host.MouseUp(default);
 		Assert.False(s.parPuder.enableEmission);
