@@ -6,6 +6,7 @@ public class ManikirTest : Igra
 {
 	static readonly Color Lak = new Color32(200, 20, 60, 255), Stiker = new Color32(250, 200, 0, 255), Original = new Color32(240, 200, 190, 255);
 	BojenjeNoktijuSve n;
+	BojenjeNoktiju prst;
 	Material dokBoji = new Material((Shader)null), normalan = new Material((Shader)null);
 
 	void Manikir()
@@ -16,8 +17,16 @@ public class ManikirTest : Igra
 		{
 			var ruka = Go("Manikir");
 			n = ruka.AddComponent<BojenjeNoktijuSve>();
-			Go("Ruka", default, ruka.transform);
-			n.noktiSkin = Go("Nokti", default, ruka.transform).AddComponent<SkinnedMeshRenderer>();
+			var nokti = Go("Nokti", default, Go("Ruka", default, ruka.transform).transform);
+			n.noktiSkin = nokti.AddComponent<SkinnedMeshRenderer>();
+			nokti.AddComponent<MeshCollider>().sharedMesh = new Mesh { bounds = new Bounds(Vector3.zero, new Vector3(1, 1, 0.1f)) };
+			prst = Go("BojenjeNoktiju", default, ruka.transform).AddComponent<BojenjeNoktiju>();
+			prst.bojeLakova = new[] { Color.white, Lak };
+			prst.velicinaDecala = 0.2f;
+			var stiker = Dugme("Stiker", new Vector3(0.8f, -1.2f, -1), vel: 0.2f);
+			stiker.AddComponent<SpriteRenderer>().color = Stiker;
+			prst.stikeri = new[] { stiker.transform };
+			Kamera("Kamera", new Vector3(0, 0, -5)).tag = "MainCamera";
 			n.noktiDokBojiMat = dokBoji; n.noktiNormalanMat = normalan;
 			n.tekturaZaNokti = t; n.tekturaMaskaZaGlitter = maska;
 			n.rtCamera = Kamera("RTKamera", new Vector3(50, 0, -5), 0.5f, n.rt = new RenderTexture(512, 512, 0));
@@ -29,14 +38,13 @@ public class ManikirTest : Igra
 		});
 	}
 
-	/// <summary>A stroke of polish or a sticker as the brush leaves it: decals on the nails and the glitter mask.</summary>
-	void Decal(Color boja, Vector3 gde)
+	// the finger goes down at one point and is let go at another, both seen by the main camera
+	static void Prevuci(Vector3 od, Vector3 @do)
 	{
-		foreach (var (holder, c) in new[] { (n.holderDecals, boja), (n.holderMaskDecals, Color.black) })
-		{
-			var d = Go("Decal", default, holder).AddComponent<SpriteRenderer>();
-			d.color = c; d.transform.localPosition = gde; d.transform.localScale = Vector3.one * 0.2f;
-		}
+		Host.MouseDown(Camera.main.WorldToScreenPoint(od));
+		Host.MouseMove(Camera.main.WorldToScreenPoint(@do));
+		Host.MouseUp(Camera.main.WorldToScreenPoint(@do));
+		Host.Run(0.2f);
 	}
 
 	[Fact]
@@ -44,17 +52,15 @@ public class ManikirTest : Igra
 	{
 		Manikir();
 		Assert.Same(dokBoji, n.noktiSkin.sharedMaterial);
-		Decal(Lak, Vector3.zero);
-		n.SamoSacuvajSlikuLak();
-		Host.Run(0.2f);
+		prst.IzaberiLak(1);
+		Prevuci(new Vector3(-0.02f, 0, 0), new Vector3(0.02f, 0, 0));
 		Assert.Equal(Lak, n.tekturaZaNokti.GetPixel(256, 256));
 		Assert.Equal(Color.black, n.tekturaMaskaZaGlitter.GetPixel(256, 256));
 		Assert.Equal(0, n.holderDecals.childCount);
 
 		n.UpalioStikere();
-		Decal(Stiker, new Vector3(-0.25f, -0.25f, 0));
-		n.SacuvajSlikuZaStikereBezMat();
-		Host.Run(0.2f);
+		Prevuci(new Vector3(0.8f, -1.2f, -1), new Vector3(-0.25f, -0.25f, 0));
+		Assert.Equal(new Vector3(0.8f, -1.2f, -1), GameObject.Find("Stiker").transform.position);
 		Assert.Equal(Stiker, n.tekturaZaNokti.GetPixel(128, 128));
 		Assert.Equal(Lak, n.tekturaZaNokti.GetPixel(256, 256));
 		Assert.Same(dokBoji, n.noktiSkin.sharedMaterial);
