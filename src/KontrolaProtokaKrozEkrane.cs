@@ -588,6 +588,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 	public void UpaliMisijeEkran() 
 	{
 		UgasiSobe(true);
+		KontrolaZadataka.kontrolaMisija.ProveriZavrseneMisije();
 		fullscreenEkrani.UkljuciEkran(14);
 	}
 

@@ -118,9 +118,9 @@ public class KontrolaZadataka : MonoBehaviour
 		{
 			kontrolaNovcica.PovecajBrojKoina(elementi.brojNovcica);
 		}
-		else
+		else if(GameObject.Find("KontrolaProtokaKrozEkrane") != null)
 		{
-			PlayerPrefs.SetInt("brojKesicaIzShopa", PlayerPrefs.GetInt("brojKesicaIzShopa", 0) + elementi.brojNovcica);
+			GameObject.Find("KontrolaProtokaKrozEkrane").GetComponent<KontrolaProtokaKrozEkrane>().DodajKesicuStikera(elementi.brojNovcica);
 		}
 
 		PodesiMisije();
