@@ -308,6 +308,8 @@ public class SaveLoadControll : MonoBehaviour
 		}
 		yield return new  WaitForSeconds(0.2f);
 		
+		// DeleteAll je obrisao i opise slotova ovog uredjaja: ponovo ih procitaj iz fajlova
+		PodesiLoadSaveEkranNaPocetku(Directory.GetFiles(Application.persistentDataPath, "playerInfo*.dat").Length);
 		MedjuScenaLoader.sceneForLoadMedjuscena=2;
 		Application.LoadLevel(1);
 		
@@ -373,6 +375,8 @@ public class SaveLoadControll : MonoBehaviour
 		
 		yield return new  WaitForSeconds(0.2f);
 		
+		// DeleteAll je obrisao i opise slotova ovog uredjaja: ponovo ih procitaj iz fajlova
+		PodesiLoadSaveEkranNaPocetku(Directory.GetFiles(Application.persistentDataPath, "playerInfo*.dat").Length);
 		MedjuScenaLoader.sceneForLoadMedjuscena=2;
 		Application.LoadLevel(1);
 		

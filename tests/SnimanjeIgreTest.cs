@@ -77,26 +77,7 @@ public class SnimanjeIgreTest : Igra, IDisposable
 	[Fact]
 	public void SnimiUSlotPaUcitajPosleProvere()
 	{
-		SaveGameEkran save = null;
-		LoadGameEkran load = null;
-		Scena(d =>
-		{
-			d[28].name = "28.SaveGameEkran";
-			save = d[28].AddComponent<SaveGameEkran>();
-			save.HudCamera = hud;
-			save.Slotovi = new[] { Dugme("Dugme1", d[28].transform, 0), Dugme("Dugme2", d[28].transform, 3) };
-			save.imenaUredjaja = Tekstovi(); save.level = Tekstovi(); save.brojKoina = Tekstovi(); save.brojDijamanata = Tekstovi(); save.vreme = Tekstovi();
-			load = d[29].AddComponent<LoadGameEkran>();
-			load.HudCamera = hud;
-			load.kontrolaProtoka = protok;
-			load.Slotovi = new[] { Dugme("Dugme1", d[29].transform, 0), Dugme("Dugme2", d[29].transform, 3) };
-			load.imenaUredjaja = Tekstovi(); load.level = Tekstovi(); load.brojKoina = Tekstovi(); load.brojDijamanata = Tekstovi(); load.vreme = Tekstovi();
-			var siguran = d[23].AddComponent<AreYouSureToLoad>();
-			siguran.HudCamera = hud;
-			siguran.kontrolaProtoka = protok;
-			siguran.LoadGameSkripta = load;
-			Dugme("YesDugme", d[23].transform, 0);
-		});
+		SlotoviScena(out SaveGameEkran save, out LoadGameEkran load);
 		Vector3 prvi = hud.WorldToScreenPoint(new Vector3(0, 0, 5));
 		Konstante.brojKoina = 777;
 		Konstante.level = 4;
@@ -194,5 +175,59 @@ public class SnimanjeIgreTest : Igra, IDisposable
 		PlayGamesPlatform.StandIn.SignedIn = true;
 		Host.Click(lista);
 		Assert.Contains("Google Play: ShowLeaderboardUI leaderboard_3", Debug.Log_);
+	}
+
+	/// <summary>The save (28) and load (29) screens of two slots, and the "are you sure" dialog (23) of the load.</summary>
+	void SlotoviScena(out SaveGameEkran save, out LoadGameEkran load)
+	{
+		SaveGameEkran s = null;
+		LoadGameEkran l = null;
+		Scena(d =>
+		{
+			d[28].name = "28.SaveGameEkran";
+			s = d[28].AddComponent<SaveGameEkran>();
+			s.HudCamera = hud;
+			s.Slotovi = new[] { Dugme("Dugme1", d[28].transform, 0), Dugme("Dugme2", d[28].transform, 3) };
+			s.imenaUredjaja = Tekstovi(); s.level = Tekstovi(); s.brojKoina = Tekstovi(); s.brojDijamanata = Tekstovi(); s.vreme = Tekstovi();
+			l = d[29].AddComponent<LoadGameEkran>();
+			l.HudCamera = hud;
+			l.kontrolaProtoka = protok;
+			l.Slotovi = new[] { Dugme("Dugme1", d[29].transform, 0), Dugme("Dugme2", d[29].transform, 3) };
+			l.imenaUredjaja = Tekstovi(); l.level = Tekstovi(); l.brojKoina = Tekstovi(); l.brojDijamanata = Tekstovi(); l.vreme = Tekstovi();
+			var siguran = d[23].AddComponent<AreYouSureToLoad>();
+			siguran.HudCamera = hud;
+			siguran.kontrolaProtoka = protok;
+			siguran.LoadGameSkripta = l;
+			Dugme("YesDugme", d[23].transform, 0);
+		});
+		save = s;
+		load = l;
+	}
+
+	[Fact]
+	public void PosleUcitavanjaObaEkranaPokazujuSveSlotove()
+	{
+		SlotoviScena(out SaveGameEkran save, out LoadGameEkran load);
+		Vector3 prvi = hud.WorldToScreenPoint(new Vector3(0, 0, 5)), drugi = hud.WorldToScreenPoint(new Vector3(3, 0, 5));
+		Konstante.brojKoina = 100;
+		protok.UpaliSaveGameEkran();
+		Host.Click(prvi);
+		Host.Click(prvi); // "sacuvano" OK
+		Konstante.brojKoina = 200;
+		protok.UpaliSaveGameEkran();
+		Host.Click(drugi);
+		Host.Click(prvi);
+		protok.UpaliLoadGameEkran();
+		Host.Click(prvi);
+		Host.Click(prvi); // "da li si siguran": da
+		Host.Run(1);
+
+		SlotoviScena(out save, out load); // the main scene again
+		protok.UpaliSaveGameEkran();
+		Assert.True(save.Slotovi[1].activeSelf);
+		Assert.Equal(new[] { "100", "200" }, save.brojKoina.Select(t => t.text));
+		protok.UpaliLoadGameEkran();
+		Assert.True(load.Slotovi[1].activeSelf);
+		Assert.Equal(new[] { "100", "200" }, load.brojKoina.Select(t => t.text));
 	}
 }
