@@ -2,7 +2,8 @@
  * The "ItemsContoller" object: one place that reaches the item lists of every room. A bought chest
  * (or another earned day type) unlocks its items in the four decor rooms and the dress-up, the
  * level-up dialog gets its drop (the level's coins and diamonds and the items that unlock at the new
- * level), a watched reward video doubles that drop, and the test code unlocks everything.
+ * level), a watched reward video doubles that drop, an outfit page of the sticker album unlocks its
+ * item when the game comes back from the album, and the test code unlocks everything.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -27,6 +28,20 @@ public class ItemsControllScript : MonoBehaviour
 	public TextMesh dijamantiText;
 	/// <summary>One slot per new item of the level; slots beyond the items are hidden.</summary>
 	public TextMesh[] noviItemi;
+
+	/// <summary>An outfit page the album completed unlocks its StickerCollection item here, once.</summary>
+	void Start()
+	{
+		for (int i = 0; i < PageCompletedDialog.straneSaOdecom.Length; i++)
+		{
+			string strana = PageCompletedDialog.straneSaOdecom[i].ToString();
+			if (PlayerPrefs.HasKey("PageCompleted" + strana) && !PlayerPrefs.HasKey("PageRewardClaimed" + strana))
+			{
+				PlayerPrefs.SetString("PageRewardClaimed" + strana, "aaa");
+				UnlockBoughtItems(Konstante.DayType.StickerCollection1 + i);
+			}
+		}
+	}
 
 	public void UnlockBoughtItems(Konstante.DayType kojiDan)
 	{
