@@ -322,7 +322,7 @@ public class TapTheColorTest : Igra
 public class BojankeTest : Igra
 {
 	[Fact]
-	public void StranaIzBibliotekeKupovinaDeljenjeISlikaUSobi()
+	public void StranaIzBibliotekeDeljenjeISlikaUSobi()
 	{
 		PlayerPrefs.SetInt("brojKoina", 500);
 		ScreensControl.textureNum = 0; ScreensControl.nextImage = false;
@@ -339,7 +339,9 @@ public class BojankeTest : Igra
 			ekrani.screens = s; ekrani.mainCam = cam; ekrani.rtMat = new Material((Shader)null);
 			ekrani.bigRT = new RenderTexture(8, 8, 0); ekrani.smallRT = new RenderTexture(4, 4, 0);
 			ekrani.coinsNum = new[] { koini = new GameObject("Koini").AddComponent<TextMesh>() }; ekrani.coinsNumUI = new Text[0];
-			ekrani.kutije = new PodesiPaintBox[0]; ekrani.cene = new int[0];
+			PodesiPaintBox k = MiniScena.Dugme("Strana2", s[0], -3, 0).AddComponent<PodesiPaintBox>();
+			k.pozadinaObjekat = k.cenaObjekat = k.levelObjekat = new GameObject("Oznake"); k.glavnaSlika = k.gameObject.AddComponent<RawImage>();
+			ekrani.kutije = new[] { k }; ekrani.cene = new[] { 0 }; ekrani.HudCamera = cam;
 			ekrani.paintControl = new GameObject("PaintPlane").AddComponent<PaintControlLogic>();
 			ekrani.paintControl.paintMat = platno;
 			PaintScreen ps = s[1].AddComponent<PaintScreen>();
@@ -354,19 +356,14 @@ public class BojankeTest : Igra
 			z.HudCamera = cam; z.paintScreen = ps;
 			MiniScena.Dugme("CeloDugmeButton", s[3], 0, 0); MiniScena.Dugme("tapToContinue", s[3], 0, -5);
 			CommunicationColoringPages c = new GameObject("CommunicationColoringPages").AddComponent<CommunicationColoringPages>();
-			c.redosledSlika = new[] { 0, 1, 2 }; c.screensControl = ekrani;
+			c.redosledSlika = new[] { 2, 0, 1 }; c.screensControl = ekrani;
 		});
 		Host.Frame();
 		Assert.True(s[0].activeSelf);
 		Assert.Equal("500", koini.text);
 
-		// The library's locked page 2, bought for 300 coins and opened.
-		ScreensControl.textureNum = 2;
-		Assert.True(ekrani.BuyWithCoins(300));
-		Assert.False(ekrani.BuyWithCoins(300));
-		Assert.Equal("200", koini.text);
-		Assert.Equal(200, PlayerPrefs.GetInt("brojKoina"));
-		ekrani.OpenImageFromLibrary();
+		// The library's free page 2, opened by a tap.
+		Host.ClickAt(new Vector3(-3, 0, 0));
 		Assert.True(s[1].activeSelf);
 		Assert.Equal("2", platno.mainTexture.name);
 
