@@ -34,10 +34,8 @@ public class ItemsControllScript : MonoBehaviour
 	{
 		for (int i = 0; i < PageCompletedDialog.straneSaOdecom.Length; i++)
 		{
-			string strana = PageCompletedDialog.straneSaOdecom[i].ToString();
-			if (PlayerPrefs.HasKey("PageCompleted" + strana) && !PlayerPrefs.HasKey("PageRewardClaimed" + strana))
+			if (PageCompletedDialog.PrviPutNaplati(PageCompletedDialog.straneSaOdecom[i]))
 			{
-				PlayerPrefs.SetString("PageRewardClaimed" + strana, "aaa");
 				UnlockBoughtItems(Konstante.DayType.StickerCollection1 + i);
 			}
 		}

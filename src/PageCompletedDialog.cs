@@ -18,11 +18,20 @@ public class PageCompletedDialog : MonoBehaviour
 
 	void OnEnable()
 	{
-		if(PlayerPrefs.HasKey("PageCompleted" + pageCompleted) && !PlayerPrefs.HasKey("PageRewardClaimed" + pageCompleted)
-			&& System.Array.IndexOf(straneSaOdecom, pageCompleted) < 0)
+		if(System.Array.IndexOf(straneSaOdecom, pageCompleted) < 0 && PrviPutNaplati(pageCompleted))
 		{
-			PlayerPrefs.SetString("PageRewardClaimed" + pageCompleted, "aaa");
 			kontrolaNovcica.PovecajBrojDijamanata(dijamantiZaStranu);
 		}
+	}
+
+	/// <summary>True once for a completed page: it marks the page's reward as paid.</summary>
+	public static bool PrviPutNaplati(int strana)
+	{
+		if(!PlayerPrefs.HasKey("PageCompleted" + strana) || PlayerPrefs.HasKey("PageRewardClaimed" + strana))
+		{
+			return false;
+		}
+		PlayerPrefs.SetString("PageRewardClaimed" + strana, "aaa");
+		return true;
 	}
 }
