@@ -4,9 +4,9 @@
  * pair's colour, a drawn line in that colour half seen through. While running, a drag from a pair's
  * element over neighbouring free cells to its other element joins the pair; a drag into another
  * pair's element or line stops. When every pair is joined the level adds a point and a coin a pair
- * (the score is the coins, as in Clash of Pets), counts a round in a row, and the next level is
- * laid out. It also keeps the running flag and the round's timer, which is NoviTajmer's countdown
- * (YesButtonReward holds it while its offer is shown).
+ * (the score is the coins, as in Clash of Pets), counts a round in a row, reports both to the
+ * missions, and the next level is laid out. It also keeps the running flag and the round's timer,
+ * which is NoviTajmer's countdown (YesButtonReward holds it while its offer is shown).
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -80,6 +80,19 @@ public class GameManager : MonoBehaviour {
 		SelectLevelManualy.brojOsvojenihPoena += level.elementsPairs.Count;
 		SelectLevelManualy.brojOsvojenihNovcica += level.elementsPairs.Count;
 		SelectLevelManualy.partijaPoRedu++;
+		if(MisijeGlavnaKontrola.kontrolaMisija != null)
+		{
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission1_Earn_20_coins_in_Draw_lines_game, level.elementsPairs.Count, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission11_Keep_yourself_busy_Earn_50_coins_in_Draw_lines_game, level.elementsPairs.Count, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission20_Its_time_for_some_brain_exercise_Earn_70_coins_in_the_game_Draw_lines, level.elementsPairs.Count, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission32_Earn_100_coins_in_Draw_lines_game, level.elementsPairs.Count, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission44_Show_us_what_youve_got_Complete_5_rounds_in_a_row_in_the_game_Draw_lines, 1, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission59_Are_you_up_for_the_challenge_Complete_10_rounds_in_a_row_in_the_game_Draw_lines, 1, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission64_Complete_15_rounds_in_a_row_in_the_game_Draw_lines, 1, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission70_Complete_20_rounds_in_a_row_in_the_game_Draw_lines, 1, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission76_Complete_30_rounds_in_a_row_in_the_game_Draw_Lines, 1, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission81_Complete_40_rounds_in_a_row_in_the_game_Draw_Lines, 1, 0);
+		}
 		HudKontrola.hudKontrola.PodesiNovcice();
 		HudKontrola.hudKontrola.PodesiPoene();
 		RandomLevelGenerator.Generate(level, levelsManager);

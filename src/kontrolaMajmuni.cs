@@ -4,8 +4,8 @@
  * monkey 2 points, the lower 1) and earns a coin; a miss ends the round. From 5 points the next
  * projectile may be a lit bomb, which must miss both monkeys (a pass earns a point) and ends the
  * round on a monkey; from 10 points it may be a potion that shrinks the monkey it hits. Every 10
- * points the monkeys speed up; from 30 they also stop at random. The flags are static because the
- * movers, cakes and screens read them.
+ * points the monkeys speed up; from 30 they also stop at random. The round reports its play and
+ * each coin to the missions. The flags are static because the movers, cakes and screens read them.
  */
 using UnityEngine;
 
@@ -37,6 +37,11 @@ public class kontrolaMajmuni : MonoBehaviour {
 		shakeEfekat.SetActive(false);
 		zvuci.PustiLoop(0);
 		Osvezi();
+		if(MisijeGlavnaKontrola.kontrolaMisija != null)
+		{
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission25_Play_Catch_the_Cake_game_10_times, 1, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission41_Play_Catch_the_Cake_game_20_times, 1, 0);
+		}
 	}
 
 	void Update(){
@@ -74,6 +79,11 @@ public class kontrolaMajmuni : MonoBehaviour {
 		}
 		scoreBroj += ime.Contains("Gore") ? 2 : 1;
 		coinsBroj++;
+		if(MisijeGlavnaKontrola.kontrolaMisija != null)
+		{
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission12_Earn_100_coins_in_Catch_the_Cake_game, 1, 0);
+			MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission54_Earn_200_coins_in_Catch_the_Cake_game, 1, 0);
+		}
 		Ubrzaj();
 	}
 

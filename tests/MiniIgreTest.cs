@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -29,50 +30,56 @@ static class MiniScena
 
 public class MajmuniTest : Igra
 {
+	/// <summary>Catch the Cake's scene: the round, its screens (0 tutorial, 1 and 4 the offers, 2 pause, 3 play, 5 end), the monkeys and the edge.</summary>
+	internal static kontrolaMajmuni Scena()
+	{
+		GameObject[] ekrani = new GameObject[6];
+		Camera cam = MiniScena.Kamera();
+		kontrolaZvukaMajmuni zvuci = new GameObject("Zvuci").AddComponent<kontrolaZvukaMajmuni>();
+		zvuci.Zvuci = Enumerable.Range(0, 8).Select(i => new GameObject("zvuk" + i)).ToArray();
+		foreach (GameObject z in zvuci.Zvuci) z.AddComponent<AudioSource>();
+		kontrolaEkrana ekr = new GameObject("EkraniMajmuni").AddComponent<kontrolaEkrana>();
+		ekr.ekraniSvi = ekrani;
+		GameObject tresenje = new GameObject("Shake");
+		for (int i = 0; i < 6; i++) ekrani[i] = MiniScena.Ekran("Ekran" + i);
+		TutorijalEkran tut = ekrani[0].AddComponent<TutorijalEkran>();
+		tut.HudCamera = cam; tut.upaliEkran = ekr; tut.pustiZvuk = zvuci;
+		MiniScena.Dugme("xDugmeTutEkran", ekrani[0], 0, -3);
+		foreach (int i in new[] { 1, 4 })
+		{
+			ReviveEkranMajmuni r = ekrani[i].AddComponent<ReviveEkranMajmuni>();
+			r.prviEkran = i == 1; r.missingBonus = ekrani[4]; r.HudCamera = cam; r.ekrani = ekr; r.pustiZvuk = zvuci; r.shakeEfekat = tresenje;
+			r.brojKoinaBonus = MiniScena.Dugme("Bonus", ekrani[i], 9, 9).AddComponent<TextMesh>();
+			MiniScena.Dugme("NoDugme", ekrani[i], 2, -3);
+		}
+		PauzaEkranMajmuni p = ekrani[2].AddComponent<PauzaEkranMajmuni>();
+		p.HudCamera = cam; p.upaliEkran = ekr; p.zvuci = zvuci; p.shakeEfekat = tresenje; p.Loader = new GameObject("Loader");
+		MiniScena.Dugme("ResumeDugme1", ekrani[2], 0, 0);
+		MiniScena.Dugme("PauzaDugme", ekrani[3], 3, 7);
+		kontrolaMajmuni igra = new GameObject("GamePlay").AddComponent<kontrolaMajmuni>();
+		igra.HudCamera = cam; igra.ekrani = ekr; igra.zvuci = zvuci; igra.shakeEfekat = tresenje;
+		igra.bacac = new GameObject("Bacac").transform; igra.bacac.position = new Vector3(0, -6, 0);
+		GameObject torta = new GameObject("Torta");
+		torta.AddComponent<KretanjeBanana>();
+		igra.metci = new[] { torta, torta, torta };
+		new GameObject("MajmunGore").AddComponent<BoxCollider2D>(); new GameObject("Granica").AddComponent<BoxCollider2D>();
+		KrajIgreEkran k = ekrani[5].AddComponent<KrajIgreEkran>();
+		k.HudCamera = cam; k.pustiZvuk = zvuci; k.loader = p.Loader;
+		k.lastScoreTXT = MiniScena.Tekst("Poslednji"); k.highScoreTXT = MiniScena.Tekst("Najbolji"); k.CoinsScoreTXT = MiniScena.Tekst("KoiniKraj");
+		igra.scoreTXT = new GameObject("Score").AddComponent<TextMesh>(); igra.coinsTXT = new GameObject("Coins").AddComponent<TextMesh>();
+		GameObject majmun = new GameObject("MajmunDole");
+		kretanjeMajmunaDole m = majmun.AddComponent<kretanjeMajmunaDole>();
+		m.majmun = majmun; m.bomba = majmun.AddComponent<SpriteRenderer>(); m.kolMajmun = majmun.AddComponent<BoxCollider2D>();
+		return igra;
+	}
+
 	[Fact]
 	public void TortaPogadjaMajmunaPauzaPonudaIKrajDodajeNovcice()
 	{
-		kontrolaMajmuni igra = null; kontrolaZvukaMajmuni zvuci = null; GameObject majmun = null; TextMesh bonus = null;
-		GameObject[] ekrani = new GameObject[6];
-		Host.Scene(() =>
-		{
-			Camera cam = MiniScena.Kamera();
-			zvuci = new GameObject("Zvuci").AddComponent<kontrolaZvukaMajmuni>();
-			zvuci.Zvuci = Enumerable.Range(0, 8).Select(i => new GameObject("zvuk" + i)).ToArray();
-			foreach (GameObject z in zvuci.Zvuci) z.AddComponent<AudioSource>();
-			kontrolaEkrana ekr = new GameObject("EkraniMajmuni").AddComponent<kontrolaEkrana>();
-			ekr.ekraniSvi = ekrani;
-			GameObject tresenje = new GameObject("Shake");
-			for (int i = 0; i < 6; i++) ekrani[i] = MiniScena.Ekran("Ekran" + i);
-			TutorijalEkran tut = ekrani[0].AddComponent<TutorijalEkran>();
-			tut.HudCamera = cam; tut.upaliEkran = ekr; tut.pustiZvuk = zvuci;
-			MiniScena.Dugme("xDugmeTutEkran", ekrani[0], 0, -3);
-			foreach (int i in new[] { 1, 4 })
-			{
-				ReviveEkranMajmuni r = ekrani[i].AddComponent<ReviveEkranMajmuni>();
-				r.prviEkran = i == 1; r.missingBonus = ekrani[4]; r.HudCamera = cam; r.ekrani = ekr; r.pustiZvuk = zvuci; r.shakeEfekat = tresenje;
-				r.brojKoinaBonus = bonus = MiniScena.Dugme("Bonus", ekrani[i], 9, 9).AddComponent<TextMesh>();
-				MiniScena.Dugme("NoDugme", ekrani[i], 2, -3);
-			}
-			PauzaEkranMajmuni p = ekrani[2].AddComponent<PauzaEkranMajmuni>();
-			p.HudCamera = cam; p.upaliEkran = ekr; p.zvuci = zvuci; p.shakeEfekat = tresenje; p.Loader = new GameObject("Loader");
-			MiniScena.Dugme("ResumeDugme1", ekrani[2], 0, 0);
-			MiniScena.Dugme("PauzaDugme", ekrani[3], 3, 7);
-			igra = new GameObject("GamePlay").AddComponent<kontrolaMajmuni>();
-			igra.HudCamera = cam; igra.ekrani = ekr; igra.zvuci = zvuci; igra.shakeEfekat = tresenje;
-			igra.bacac = new GameObject("Bacac").transform; igra.bacac.position = new Vector3(0, -6, 0);
-			GameObject torta = new GameObject("Torta");
-			torta.AddComponent<KretanjeBanana>();
-			igra.metci = new[] { torta, torta, torta };
-			new GameObject("MajmunGore").AddComponent<BoxCollider2D>(); new GameObject("Granica").AddComponent<BoxCollider2D>();
-			KrajIgreEkran k = ekrani[5].AddComponent<KrajIgreEkran>();
-			k.HudCamera = cam; k.pustiZvuk = zvuci; k.loader = p.Loader;
-			k.lastScoreTXT = MiniScena.Tekst("Poslednji"); k.highScoreTXT = MiniScena.Tekst("Najbolji"); k.CoinsScoreTXT = MiniScena.Tekst("KoiniKraj");
-			igra.scoreTXT = new GameObject("Score").AddComponent<TextMesh>(); igra.coinsTXT = new GameObject("Coins").AddComponent<TextMesh>();
-			majmun = new GameObject("MajmunDole");
-			kretanjeMajmunaDole m = majmun.AddComponent<kretanjeMajmunaDole>();
-			m.majmun = majmun; m.bomba = majmun.AddComponent<SpriteRenderer>(); m.kolMajmun = majmun.AddComponent<BoxCollider2D>();
-		});
+		kontrolaMajmuni igra = null;
+		Host.Scene(() => igra = Scena());
+		GameObject[] ekrani = igra.ekrani.ekraniSvi; kontrolaZvukaMajmuni zvuci = igra.zvuci;
+		GameObject majmun = GameObject.Find("MajmunDole"); TextMesh bonus = ekrani[4].GetComponent<ReviveEkranMajmuni>().brojKoinaBonus;
 		Host.Frame();
 		Assert.True(ekrani[0].activeSelf);
 		Host.ClickAt(new Vector3(0, -3, 0));
@@ -144,6 +151,20 @@ public class DrawLinesTest : Igra
 		Assert.All(pokriveno, c => Assert.Equal(1, c));
 	}
 
+	/// <summary>A finger draws each pair of the level along the cells that join it; gives the pairs drawn.</summary>
+	internal static List<Level.ElementsPair> Nacrtaj(GameManager igra)
+	{
+		Func<int, Vector3> polje = i => Camera.main.WorldToScreenPoint(igra.transform.Find("Polje" + i).position);
+		var parovi = igra.level.elementsPairs.ToList();
+		foreach (Level.ElementsPair p in parovi)
+		{
+			Host.MouseDown(polje(p.helpPath[0]));
+			foreach (int i in p.helpPath.Skip(1).SkipLast(1)) Host.MouseMove(polje(i));
+			Host.MouseUp(polje(p.helpPath.Last()));
+		}
+		return parovi;
+	}
+
 	[Fact]
 	public void NacrtanNivoDajePoeneINovcicePaTajmerIsticeUPonuduIVideoDoKraja()
 	{
@@ -182,15 +203,8 @@ public class DrawLinesTest : Igra
 		Host.Click(new Vector3(100, 100, 0));
 		Assert.False(pocetni.activeSelf);
 
-		// Each pair drawn along the cells that join it: the level gives a point and a coin a pair, and the next one is laid out.
-		Func<int, Vector3> polje = i => Camera.main.WorldToScreenPoint(igra.transform.Find("Polje" + i).position);
-		var parovi = igra.level.elementsPairs.ToList();
-		foreach (Level.ElementsPair p in parovi)
-		{
-			Host.MouseDown(polje(p.helpPath[0]));
-			foreach (int i in p.helpPath.Skip(1).SkipLast(1)) Host.MouseMove(polje(i));
-			Host.MouseUp(polje(p.helpPath.Last()));
-		}
+		// Each pair drawn: the level gives a point and a coin a pair, and the next one is laid out.
+		var parovi = Nacrtaj(igra);
 		Assert.Equal(parovi.Count, SelectLevelManualy.brojOsvojenihPoena);
 		Assert.Equal(parovi.Count, SelectLevelManualy.brojOsvojenihNovcica);
 		Assert.Equal(1, SelectLevelManualy.partijaPoRedu);

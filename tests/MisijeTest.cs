@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using M = MisijeGlavnaKontrola;
@@ -73,5 +74,50 @@ public class MisijeTest : Igra
 		Host.Click(collect);
 		Assert.Equal(koini + 100, Konstante.brojKoina);
 		Assert.Equal(0, PlayerPrefs.GetInt("brojKesicaIzShopa", 0));
+	}
+
+	[Fact]
+	public void NivoDrawLinesIPartijaCatchTheCakePomerajuSvojeMisije()
+	{
+		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = SelectLevelManualy.partijaPoRedu = 0;
+		M.imeZadatka[] misije = { M.imeZadatka.Mission1_Earn_20_coins_in_Draw_lines_game,
+			M.imeZadatka.Mission44_Show_us_what_youve_got_Complete_5_rounds_in_a_row_in_the_game_Draw_lines,
+			M.imeZadatka.Mission12_Earn_100_coins_in_Catch_the_Cake_game, M.imeZadatka.Mission25_Play_Catch_the_Cake_game_10_times };
+		Host.Scene(() =>
+		{
+			var glavna = new GameObject("MisijeGlavnaKontrola").AddComponent<M>();
+			glavna.spisakZadataka = new M.ZadaciFinalno();
+			// every mission, as the game's list holds them, and these picked by the missions screen
+			foreach (M.imeZadatka id in System.Enum.GetValues<M.imeZadatka>()) glavna.spisakZadataka.Add(Misija(id, 1, 200, M.tipNagradeZaMisije.Novcici, 10));
+			foreach (M.imeZadatka id in misije) glavna.PodesiAktivnuMisiju((int)id);
+		});
+		Host.RegisterScene(9, "DrawLines", () =>
+		{
+			MiniScena.Kamera();
+			HudKontrola h = new GameObject("HUD").AddComponent<HudKontrola>();
+			h.novciciTxt = new GameObject("Novcici").AddComponent<Text>(); h.poeniTxt = new GameObject("Poeni").AddComponent<Text>();
+			new GameObject("GameManager").AddComponent<GameManager>();
+		});
+		Host.RegisterScene(7, "CatchTheCake", () => MajmuniTest.Scena());
+		Host.Frame();
+		SceneManager.LoadScene(9);
+		Host.Frame(); Host.Frame();
+		int parovi = DrawLinesTest.Nacrtaj(GameObject.Find("GameManager").GetComponent<GameManager>()).Count;
+		Assert.Equal(parovi, PlayerPrefs.GetInt(misije[0].ToString()));
+		Assert.Equal(1, PlayerPrefs.GetInt(misije[1].ToString()));
+
+		// A cake on each monkey, then a miss.
+		SceneManager.LoadScene(7);
+		Host.Frame(); Host.Frame();
+		Host.ClickAt(new Vector3(0, -3, 0));
+		foreach (string cilj in new[] { "MajmunGore", "MajmunDole", "Granica" })
+		{
+			Host.ClickAt(new Vector3(0, 4, 0));
+			GameObject.Find("Torta(Clone)").SendMessage("OnTriggerEnter2D", GameObject.Find(cilj).GetComponent<Collider2D>());
+			Host.Frame();
+		}
+		Assert.Equal(2, PlayerPrefs.GetInt(misije[2].ToString()));
+		Assert.Equal(1, PlayerPrefs.GetInt(misije[3].ToString()));
+		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = SelectLevelManualy.partijaPoRedu = 0;
 	}
 }
