@@ -173,11 +173,11 @@ public class CoinsKontroler : MonoBehaviour
             }
             for (int i = 0; i < coinsTexts.Length; i++)
             {
-                coinsTexts[i].text = trenutnoPrikazanBrojKoina.ToString();
+                if (coinsTexts[i] != null) coinsTexts[i].text = trenutnoPrikazanBrojKoina.ToString();
             }
             for (int i = 0; i < coinsUITexts.Length; i++)
             {
-                coinsUITexts[i].text = trenutnoPrikazanBrojKoina.ToString();
+                if (coinsUITexts[i] != null) coinsUITexts[i].text = trenutnoPrikazanBrojKoina.ToString();
             }
         }
         else if (trenutnoPrikazanBrojKoina > Konstante.brojKoina && Time.time - korakKoini > 0.01f)
@@ -202,11 +202,11 @@ public class CoinsKontroler : MonoBehaviour
             }
             for (int i = 0; i < coinsTexts.Length; i++)
             {
-                coinsTexts[i].text = trenutnoPrikazanBrojKoina.ToString();
+                if (coinsTexts[i] != null) coinsTexts[i].text = trenutnoPrikazanBrojKoina.ToString();
             }
             for (int i = 0; i < coinsUITexts.Length; i++)
             {
-                coinsUITexts[i].text = trenutnoPrikazanBrojKoina.ToString();
+                if (coinsUITexts[i] != null) coinsUITexts[i].text = trenutnoPrikazanBrojKoina.ToString();
             }
         }
 
@@ -231,11 +231,11 @@ public class CoinsKontroler : MonoBehaviour
             }
             for (int i = 0; i < diamantsTexts.Length; i++)
             {
-                diamantsTexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
+                if (diamantsTexts[i] != null) diamantsTexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
             }
             for (int i = 0; i < diamantsUITexts.Length; i++)
             {
-                diamantsUITexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
+                if (diamantsUITexts[i] != null) diamantsUITexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
             }
         }
         else if (trenutnoPrikazanBrojDijamanta > Konstante.brojDijamanata && Time.time - korakDijamanti > 0.01f)
@@ -259,11 +259,11 @@ public class CoinsKontroler : MonoBehaviour
             }
             for (int i = 0; i < diamantsTexts.Length; i++)
             {
-                diamantsTexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
+                if (diamantsTexts[i] != null) diamantsTexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
             }
             for (int i = 0; i < diamantsUITexts.Length; i++)
             {
-                diamantsUITexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
+                if (diamantsUITexts[i] != null) diamantsUITexts[i].text = trenutnoPrikazanBrojDijamanta.ToString();
             }
         }
 	}
@@ -274,9 +274,9 @@ public class CoinsKontroler : MonoBehaviour
         {
             if (!paused)
             {
-                Konstante.brojKoina = PlayerPrefs.GetInt("brojKoina", 1);
+                Konstante.brojKoina = PlayerPrefs.GetInt("brojKoina", 10000);
                 trenutnoPrikazanBrojKoina = Konstante.brojKoina;
-                Konstante.brojDijamanata = PlayerPrefs.GetInt("brojDijamanata", 1);
+                Konstante.brojDijamanata = PlayerPrefs.GetInt("brojDijamanata", 100);
                 trenutnoPrikazanBrojDijamanta = Konstante.brojDijamanata;
                 for (int i = 0; i < coinsTexts.Length; i++)
                 {
