@@ -493,7 +493,7 @@ public class DecorDnevna : MonoBehaviour {
 					PodMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].Pod_Tiling.xTiling,catArray[categoryIndex].elements[elementIndex].Pod_Tiling.yTiling);
 
 					TepihMat.mainTexture = Resources.Load (pathToResourcesTepisi + catArray[categoryIndex].elements[elementIndex].Tepih_Mat_ID.ToString()) as Texture2D;
-					TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.yTiling,catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.yTiling);
+					TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.xTiling,catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.yTiling);
 
 					// The wall texture itself is applied here, since the Zid branch of
 					// ChangeMaterialForCategory writes only ZidoviMat.
@@ -581,7 +581,7 @@ public class DecorDnevna : MonoBehaviour {
 		}else if(catArray[categoryIndex].categoryType == Category.Type.Tepih)
 		{
 			TepihMat.mainTexture = Resources.Load (pathToResourcesTepisi + catArray[categoryIndex].elements[elementIndex].materialID.ToString()) as Texture2D;
-			TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].materialElements.yTiling,catArray[categoryIndex].elements[elementIndex].materialElements.yTiling);
+			TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].materialElements.xTiling,catArray[categoryIndex].elements[elementIndex].materialElements.yTiling);
 		}
 	}
 
