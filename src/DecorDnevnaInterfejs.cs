@@ -196,7 +196,7 @@ public class DecorDnevnaInterfejs : MonoBehaviour {
         }
         logicScript.SetOnEnd();
 
-        if (Konstante.brojDijamanata > koliko) {
+        if (Konstante.brojDijamanata >= koliko) {
           Konstante.brojKoinaKojiFaleDoCene = ukupnaRazlika;
           Konstante.brojDijamantaZaTrade = (int) koliko;
           ControlFlow.GetComponent<KontrolaProtokaKrozEkrane>().UpaliMenjacnicuDijalog();
@@ -405,6 +405,8 @@ public class DecorDnevnaInterfejs : MonoBehaviour {
             Exit();
           }
         }
+      } else {
+        AnimacijaDugmeta(pom, 1);
       }
     }
 	}//end update
