@@ -259,7 +259,7 @@ public class DecorKuhinjaInterfejs : MonoBehaviour
                 logicScript.SetOnEnd();
 
 
-                if (Konstante.brojDijamanata > priceForItemMinusNormalCoinsInDiamonds)
+                if (Konstante.brojDijamanata >= priceForItemMinusNormalCoinsInDiamonds)
                 {
                     Konstante.brojKoinaKojiFaleDoCene = priceForItemMinusNormalCoins;
                     Konstante.brojDijamantaZaTrade = (int)priceForItemMinusNormalCoinsInDiamonds;
@@ -563,6 +563,10 @@ public class DecorKuhinjaInterfejs : MonoBehaviour
                     
                     
                 }
+            }
+            else
+            {
+                AnimacijaDugmeta(pom, 1);
             }
         }
     }
