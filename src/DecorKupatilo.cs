@@ -555,7 +555,7 @@ public class DecorKupatilo : MonoBehaviour {
                     PodKlonjaMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].Pod_Tiling.xTiling, catArray[categoryIndex].elements[elementIndex].Pod_Tiling.yTiling);
 
                     TepihMat.mainTexture = Resources.Load(pathToResourcesTepisi + catArray[categoryIndex].elements[elementIndex].Tepih_Mat_ID.ToString()) as Texture2D;
-                    TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.yTiling, catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.yTiling);
+                    TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.xTiling, catArray[categoryIndex].elements[elementIndex].Tepih_Tiling.yTiling);
 
                 }
 
@@ -683,7 +683,7 @@ public class DecorKupatilo : MonoBehaviour {
         }
         else if (catArray[categoryIndex].categoryType == Category.Type.Tepih) {
             TepihMat.mainTexture = Resources.Load(pathToResourcesTepisi + catArray[categoryIndex].elements[elementIndex].materialID.ToString()) as Texture2D;
-            TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].materialElements.yTiling, catArray[categoryIndex].elements[elementIndex].materialElements.yTiling);
+            TepihMat.mainTextureScale = new Vector2(catArray[categoryIndex].elements[elementIndex].materialElements.xTiling, catArray[categoryIndex].elements[elementIndex].materialElements.yTiling);
         }
     }
 
