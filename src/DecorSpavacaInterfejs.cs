@@ -306,7 +306,7 @@ public class DecorSpavacaInterfejs : MonoBehaviour {
                 }
                 logicScript.SetOnEnd();
 
-                if (Konstante.brojDijamanata > cena)
+                if (Konstante.brojDijamanata >= cena)
                 {
                     Konstante.brojKoinaKojiFaleDoCene = brojKoinaKojiFali;
                     Konstante.brojDijamantaZaTrade = (int)cena;
@@ -614,6 +614,10 @@ public class DecorSpavacaInterfejs : MonoBehaviour {
 
                     }
                 }
+            }
+            else
+            {
+                AnimacijaDugmeta(pom, 1);
             }
 
         }
