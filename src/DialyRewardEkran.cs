@@ -54,7 +54,7 @@ public class DialyRewardEkran : MonoBehaviour {
 		float skrol = pomerajUstranu * (-1) *260;
 
 
-		rectScroll.content.GetComponent<RectTransform>().localPosition = new Vector3(skrol,((RectTransform)rectScroll.GetComponent<RectTransform>()).localPosition.y,((RectTransform)rectScroll.GetComponent<RectTransform>()).localPosition.z);
+		rectScroll.content.GetComponent<RectTransform>().localPosition = new Vector3(skrol,rectScroll.content.GetComponent<RectTransform>().localPosition.y,rectScroll.content.GetComponent<RectTransform>().localPosition.z);
 
 		for(int i = 0 ; i < 3 ; i++)
 		{
