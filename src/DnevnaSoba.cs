@@ -207,7 +207,15 @@ public class DnevnaSoba : MonoBehaviour
                 string rezUp2dKamera = RaycastFunct2DCamera(Input.mousePosition);
                 string rezUp3dKamera = RaycastFunct3DCamera(Input.mousePosition);
                 drziPristisnuto = false;
-                if (rez2dKamera == string.Empty && Konstante.animacijaLevelUpUToku == false)
+                if (rez2dKamera == string.Empty && Konstante.animacijaLevelUpUToku)
+                {
+                    PoceoStomak = false;
+                    PoceoGlava = false;
+                    klikNaStomak = false;
+                    klikNaGlavu = false;
+                    CancelInvoke("ProveriMazenje");
+                }
+                else if (rez2dKamera == string.Empty && Konstante.animacijaLevelUpUToku == false)
                 {
                     Debug.Log("Pustio klik Dnevna ");
 
@@ -215,13 +223,14 @@ public class DnevnaSoba : MonoBehaviour
                     {
                         PoceoStomak = false;
                         CancelInvoke("ProveriMazenje");
+                        bool mazio = Konstante.mazisAvatara;
                         Konstante.mazisAvatara = false;
                         if (klikNaStomak)
                         {
                             klikNaStomak = false;
                             ProveriSwipeStomakaIliGlave(true);
                         }
-                        else if (Time.time - vremePocetkaMazenja >= 8f)
+                        else if (mazio && Time.time - vremePocetkaMazenja >= 8f)
                         {
                             animacije.ZavrshioMazenjePosle8sek();
                         }
@@ -234,13 +243,14 @@ public class DnevnaSoba : MonoBehaviour
                     {
                         PoceoGlava = false;
                         CancelInvoke("ProveriMazenje");
+                        bool mazio = Konstante.mazisAvatara;
                         Konstante.mazisAvatara = false;
                         if (klikNaGlavu)
                         {
                             klikNaGlavu = false;
                             ProveriSwipeStomakaIliGlave(false);
                         }
-                        else if (Time.time - vremePocetkaMazenja >= 8f)
+                        else if (mazio && Time.time - vremePocetkaMazenja >= 8f)
                         {
                             animacije.ZavrshioMazenjePosle8sek();
                         }
@@ -697,7 +707,7 @@ public class DnevnaSoba : MonoBehaviour
     {
         string retrievePath = PlayerPrefs.GetString("PutanjaSlikeZaKonzolu");
         Texture2D slika = new Texture2D(512, 512, TextureFormat.RGB565, false);
-        if (!string.IsNullOrEmpty(retrievePath))
+        if (!string.IsNullOrEmpty(retrievePath) && File.Exists(retrievePath))
         {
             if (File.Exists(retrievePath))
             {
