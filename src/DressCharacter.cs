@@ -321,7 +321,7 @@ public class DressCharacter : MonoBehaviour
 		int costIndex = getActiveElementIndex (2);
 
 
-		if (costIndex > 0) {
+		if (costIndex > 0 && costIndex < 1000) {
 			ViewElementCostumeObject (2, costIndex);
 		} else {
 			int naocareIndex = getActiveElementIndex (4);
@@ -1016,7 +1016,7 @@ public class DressCharacter : MonoBehaviour
 			PlayerPrefs.SetInt ("colorActiveCharacterC" + categoryIndex.ToString () + "E" + getCurrentElementIndex (categoryIndex).ToString (), catArray [categoryIndex].elements [getCurrentElementIndex (categoryIndex)].currentColorIndex);
 		}
 
-		SetElement (categoryIndex, getActiveElementIndex(categoryIndex));
+		SetElement (categoryIndex, getCurrentElementIndex(categoryIndex));
 	}
 
 
@@ -1066,7 +1066,7 @@ public class DressCharacter : MonoBehaviour
 
 		int currentCostumeIndex = getActiveElementIndex (2);
 
-		if (currentCostumeIndex > 0) {
+		if (currentCostumeIndex > 0 && currentCostumeIndex < 1000) {
 			costumeSelected = true;
 		}
 
@@ -1367,7 +1367,8 @@ public class DressCharacter : MonoBehaviour
 
 				int[] getLevelArray = PlayerPrefsX.GetIntArray("levelsCharacter" + i.ToString(), 1, catArray [i].elements.Length);
 				for (int j = 0; j < catArray [i].elements.Length; j++) {
-					catArray [i].elements [j].unlockAtLvl = getLevelArray [j];
+					if (j < getLevelArray.Length)
+						catArray [i].elements [j].unlockAtLvl = getLevelArray [j];
 				}
 			}
 		}
@@ -1389,7 +1390,7 @@ public class DressCharacter : MonoBehaviour
 
 			bool[] getBoolArray = PlayerPrefsX.GetBoolArray("boughtCharacter" + i.ToString(), false, catArray [i].elements.Length);
 			for (int j = 0; j < catArray [i].elements.Length; j++) {
-				if (getBoolArray [j]) {
+				if (j < getBoolArray.Length && getBoolArray [j]) {
 					catArray [i].elements [j].bought = getBoolArray [j];
 				}
 			}
