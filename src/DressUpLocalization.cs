@@ -84,7 +84,7 @@ using ArabicSupport;
 		
 		XmlNode root = doc.FirstChild;
 		
-		jSize = float.Parse( root.ChildNodes[arg].Attributes[0].Value.ToString() );
+		jSize = float.Parse( root.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture );
 
 		string tekstRoot = root.ChildNodes[arg].InnerText;
 		Debug.Log ("Tekst je " + tekstRoot);
