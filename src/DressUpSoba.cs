@@ -131,7 +131,7 @@ public class DressUpSoba: MonoBehaviour {
 		ActivateArrows();
 		logicScript.ViewElement(0,logicScript.getCurrentElementIndex(0));
 		MarkNonCostumesButton(0);
-		SetElementText(logicScript.GetElementName(0,0));
+		SetElementText(logicScript.GetElementName(0,logicScript.getCurrentElementIndex(0)));
 	}
 
 	void CheckNewElements()
