@@ -30,6 +30,8 @@ public class FacebookEkranPrikazPrijatelja : MonoBehaviour {
     public static bool izDressUp = false;
 
     string pom = string.Empty;
+    Texture2D ucitanaTekstura;
+    Sprite ucitaniSprite;
     void OnEnable()
     {
         if (Konstante.idPrikazanogPrijatelja == FacebookSve.mojFBuserID)
@@ -275,10 +277,14 @@ public class FacebookEkranPrikazPrijatelja : MonoBehaviour {
         if (File.Exists(fileName))
         {
             fileData = File.ReadAllBytes(fileName);
+            if (ucitaniSprite != null) Destroy(ucitaniSprite);
+            if (ucitanaTekstura != null) Destroy(ucitanaTekstura);
             Texture2D tex = new Texture2D(120, 120);
             tex.LoadImage(fileData);
+            ucitanaTekstura = tex;
+            ucitaniSprite = Sprite.Create(tex, new Rect(0, 0, 120, 120), new Vector2(0.5f, 0.5f));
 
-            slikaPrikazanog.GetComponent<SpriteRenderer>().sprite = Sprite.Create(tex, new Rect(0, 0, 120, 120), new Vector2(0.5f, 0.5f));
+            slikaPrikazanog.GetComponent<SpriteRenderer>().sprite = ucitaniSprite;
             slikaPrikazanog.GetComponent<SpriteRenderer>().enabled = true;
         }
 
