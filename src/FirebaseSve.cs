@@ -6,6 +6,7 @@ using Firebase.Unity.Editor;
 using System.Collections.Generic;
 using System.Linq;
 using System;
+using System.Threading.Tasks;
 using UnityEngine.SceneManagement;
 public class FirebaseSve : MonoBehaviour
 {
@@ -85,7 +86,7 @@ public class FirebaseSve : MonoBehaviour
                 if (GameObject.Find("Komunikacija") != null)
                     GameObject.Find("Komunikacija").SendMessage("MyCode", Sifra.sifra);
             }
-        });
+        }, TaskScheduler.FromCurrentSynchronizationContext());
 
     }
     void GetAllCodes()
@@ -119,7 +120,7 @@ public class FirebaseSve : MonoBehaviour
                 Debug.Log("Greska Sa Firebase");
                 return;
             }
-        });
+        }, TaskScheduler.FromCurrentSynchronizationContext());
     }
     IEnumerator ObrisiZastarele()
     {
@@ -177,6 +178,8 @@ public class FirebaseSve : MonoBehaviour
     {
         checkCode = true;
         codeToBeChecked = s;
+        kljuceviZaSifre.Clear();
+        ListaSifara.Clear();
         GetAllCodes();
     }
     bool checkCode = false;
@@ -311,13 +314,13 @@ public class FirebaseSve : MonoBehaviour
 
     public vaucerDijalog vaucherdijalog;
 
-    public FirebaseSve()
+    void Awake()
     {
         if (FirebaseSve.firebaseSve == null)
         {
             FirebaseSve.firebaseSve = this;
         }
-        else
+        else if (FirebaseSve.firebaseSve != this)
         {
             UnityEngine.Object.Destroy(gameObject);
         }
@@ -425,9 +428,9 @@ public class FirebaseSve : MonoBehaviour
 
               }
 
-              brojacZahteva++;
-              Debug.Log("brojacZahteva " + brojacZahteva);
-              if (brojacZahteva == FacebookSve.facebooksve.brojacFBPrijatelja)
+              int brojZavrsenih = System.Threading.Interlocked.Increment(ref brojacZahteva);
+              Debug.Log("brojacZahteva " + brojZavrsenih);
+              if (brojZavrsenih == FacebookSve.facebooksve.brojacFBPrijatelja)
               {
                   Debug.Log("zavrshio je");
                   Konstante.skinuoPodatkeSaFireBase = true;
@@ -445,7 +448,7 @@ public class FirebaseSve : MonoBehaviour
                   Debug.Log("NEMA ISTI BROJ U BAZI: " + brojacZahteva);
                   Debug.Log("NEMA ISTI BROJ U BAZI: " + FacebookSve.facebooksve.brojacFBPrijatelja);
               }
-          });
+          }, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
 
@@ -498,7 +501,7 @@ public class FirebaseSve : MonoBehaviour
                   vaucherdijalog.PodesiStanjeDijaloga("greska");
               }
 
-          });
+          }, TaskScheduler.FromCurrentSynchronizationContext());
     }
     IEnumerator ProveriStanjeKodaUBazi(string unesenKod)
     {
