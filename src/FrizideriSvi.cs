@@ -102,6 +102,7 @@ public class FrizideriSvi : MonoBehaviour
 	void Start()
 	{
 		PodesiCeneEnergije();
+		SetujZakljucane(trenutniEkran, tipHrane[trenutniEkran].zakljucanaHranaDoNivoa > Konstante.level, tipHrane[trenutniEkran].zakljucanaHranaDoNivoa);
 	}
 	
 	void OnEnable()
@@ -117,7 +118,7 @@ public class FrizideriSvi : MonoBehaviour
 		}
 		
 		SetujAktivnuHranu(imenaEkrana[trenutniEkran]);
-		UpaliTipHrane(0, true);
+		UpaliTipHrane(trenutniEkran, true);
 		
 		kolicinaNamirnicaDrinks = PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks",0,8);
 		kolicinaNamirnicaFastFood = PlayerPrefsX.GetIntArray("kolicinaNamirnicaFastFood",0,8);
