@@ -134,10 +134,10 @@ public class Intro : MonoBehaviour
 					SetujBSStranice(indeksiAktivnihStranica[i], 100);
 					IzbaciStranicuZaOkretanjeIzListe(indeksiAktivnihStranica[i]);
 
-					// With five pages this fires when the fourth page finishes: the intro is
-					// marked seen and Komunikacija is activated, which also switches this object
-					// off.
-					if(izbacenoStranica == straniceSaBS.Length - 1)
+					// With five pages this fires when the fourth page finishes (with one page, when
+					// it finishes): the intro is marked seen and Komunikacija is activated, which
+					// also switches this object off.
+					if(izbacenoStranica == Mathf.Max(1, straniceSaBS.Length - 1))
 					{
 						mozeDalje = true;
 
