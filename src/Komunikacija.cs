@@ -811,14 +811,16 @@ public class Komunikacija : MonoBehaviour {
 		Texture2D newImage = new Texture2D (newWidth, newHeight);
 		for (int i = 0; i < newHeight; i++)
 			for (int j = 0; j < newWidth; j++) {
-				if (i > image.height)
-					newImage.SetPixel (j, i, watermark.GetPixel (j, newHeight - i));
+				if (i >= image.height)
+					newImage.SetPixel (j, i, watermark.GetPixel (j, i - image.height));
 				else
-					newImage.SetPixel (j, i, image.GetPixel (j, image.height - i));
+					newImage.SetPixel (j, i, image.GetPixel (j, i));
 			}
 
 		byte[] im = newImage.EncodeToPNG();
-		System.IO.File.WriteAllBytes (path.Split('.')[0]+"modified.png", im);
+		Destroy (image);
+		Destroy (newImage);
+		System.IO.File.WriteAllBytes (Path.ChangeExtension(path, null)+"modified.png", im);
 	}
 	
 	public void FaceShareSlike(string arg)
