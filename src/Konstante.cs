@@ -439,5 +439,5 @@ public class Konstante : MonoBehaviour {
 	public static int cenaNivoaUDijamantima=6;
 	public static int cenaDijamantaUKoinima=80;
 
-	public static char[] numpadFigures = new char[]{'1','2','3','A','B','C','D','E','F','G'};
+	public static char[] numpadFigures = new char[]{'1','2','3','4','5','6','7','8','9','0'};
 }
