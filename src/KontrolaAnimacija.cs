@@ -436,6 +436,8 @@ public class KontrolaAnimacija : MonoBehaviour
         if (Konstante.levelUpAktivan)
         {
             PustiAnimacijuBre(0);//idle hodnik ovaj odnosi se samo na level up
+            blokirajSlusanje = false;
+            return;
         }
         if (odakle == "promenaSobe")
         {
