@@ -206,7 +206,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         if(vremeNotifikacije.Hour > 21)
         {
             vremeNotifikacije = vremeNotifikacije.AddHours(9);
-            vremeNotifikacije = vremeNotifikacije.AddHours(24 - vremeNotifikacije.Hour);
+            vremeNotifikacije = vremeNotifikacije.AddHours(9 - vremeNotifikacije.Hour);
         }
         else if(vremeNotifikacije.Hour < 9)
         {
@@ -379,7 +379,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         int vreme = System.DateTime.Now.Hour; ;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
-        if ((vreme + vremeDoNegativne/3600) >= 22 || (vreme + vremeDoNegativne / 3600) <=8)
+        if (((vreme + vremeDoNegativne/3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <=8)
         {
             if (vreme < 9)
             {
@@ -417,7 +417,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         int vreme = System.DateTime.Now.Hour; ;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
-        if ((vreme + vremeDoNegativne / 3600) >= 22 || (vreme + vremeDoNegativne / 3600) <= 8)
+        if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
         {
             if (vreme < 9)
             {
@@ -452,7 +452,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         int vreme = System.DateTime.Now.Hour; ;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
-        if ((vreme + vremeDoNegativne / 3600) >= 22 || (vreme + vremeDoNegativne / 3600) <= 8)
+        if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
         {
             if (vreme < 9)
             {
@@ -489,7 +489,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         int vreme = System.DateTime.Now.Hour; ;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
-        if ((vreme + vremeDoNegativne / 3600) >= 22 || (vreme + vremeDoNegativne / 3600) <= 8)
+        if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
         {
             if (vreme < 9)
             {
@@ -526,7 +526,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         int vreme = System.DateTime.Now.Hour; ;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
-        if ((vreme + vremeDoNegativne / 3600) >= 22 || (vreme + vremeDoNegativne / 3600) <= 8)
+        if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
         {
             if (vreme < 9)
             {
@@ -563,7 +563,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         int vreme = System.DateTime.Now.Hour; ;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
-        if ((vreme + vremeDoNegativne / 3600) >= 22 || (vreme + vremeDoNegativne / 3600) <= 8)
+        if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
         {
             if (vreme < 9)
             {
@@ -599,7 +599,7 @@ public class KontrolaNotifikacija : MonoBehaviour
         int vreme = System.DateTime.Now.Hour; 
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
-        if ((vreme + vremeDoNegativne/3600) >= 22 || (vreme + vremeDoNegativne / 3600) <= 8)
+        if (((vreme + vremeDoNegativne/3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
         {
             if (vreme < 9)
             {
