@@ -102,6 +102,9 @@ public class KontrolaPranjaZuba : MonoBehaviour {
 		int x = PlayerPrefs.GetInt("trenutnaVrednostCistoceZuba", 35);
 		if(x < 20)
 		{
+			cistoca = 0;
+			cistocaA = 0;
+			prviPutSisaljka = true;
 			Konstante.prljaviZubi = true;
 			prljaviSuMuZubi = true;
 			Debug.Log("prljaviSuMuZubi=true;");
@@ -401,7 +404,7 @@ public class KontrolaPranjaZuba : MonoBehaviour {
 		
 		if(UzeoSisaljku)
 		{
-			Vector3 prethodniMojCetkicaPoz = CetkicaCelaTransform.position;
+			Vector3 prethodniMojCetkicaPoz = SisaljkaCelaTransform.position;
 
 			Vector3 mousePosition = HudCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,17));
 			
