@@ -674,7 +674,8 @@ public class KontrolaPregled : MonoBehaviour
         boolPoceoSonda = false;
         Vector3 razlikaIzmedjuObaObjekta = SondaZaMrdanje.transform.position - hudCamPozicijaSonda.transform.position;
         razlikaIzmedjuObaObjekta.z = 0;
-        _vremeProvedenoUZoniSondaPom += Time.time - _vremeUlaskaUZonuSonda;
+        if (_vremeUlaskaUZonuSonda != 0)
+            _vremeProvedenoUZoniSondaPom += Time.time - _vremeUlaskaUZonuSonda;
         _vremeUlaskaUZonuSonda = 0;
         SondaPozicija.SetActive(false);
         SondaPolica.SetActive(true);
