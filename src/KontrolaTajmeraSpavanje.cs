@@ -84,6 +84,7 @@ public class KontrolaTajmeraSpavanje : MonoBehaviour
         float trenutnaVrednostSpavanja = 100f - energije.VratiEnergijuSpavaca();
 
         float sekundiZaPunjenje = trenutnaVrednostSpavanja * Konstante.konacnoVremePovecanjaSpavanja;
+        sekundiZaPunjenje = sekundiZaPunjenje - energije.VratiVrednostBrojacaDokSpava();
 
         //podesavanje diamanata
         Konstante.brojDijamanataZaBudjenje = Mathf.CeilToInt(sekundiZaPunjenje / 300f);
