@@ -134,6 +134,7 @@ public class KovceziSoba : MonoBehaviour {
         // Cleared so the next opening plays the first-open animation again instead of the repeat
         // trigger.
         otvorioKovceg = false;
+        mozeKlik = true;
         kontrolaZvuka.ZaustaviSveZvuke();
     }
 
