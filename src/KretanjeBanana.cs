@@ -6,7 +6,7 @@ public class KretanjeBanana : MonoBehaviour {
     kontrolaEkrana upaliEkran;
     kontrolaMajmuni glavnaKontrola;
     float Speed = 10f;
-    int brojPogodjenih;
+    static int brojPogodjenih;
 	void Start () {
         if (GameObject.Find("EkraniMajmuni") != null)
         {
@@ -100,7 +100,7 @@ public class KretanjeBanana : MonoBehaviour {
     }
     void PromasenMajmun()
     {
-
+        brojPogodjenih = 0;
     }
     void UpaliEkran(int arg)
     {
