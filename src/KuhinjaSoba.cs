@@ -70,7 +70,7 @@ public class KuhinjaSoba : MonoBehaviour {
 	private void PodesiPozicijuUsta()
 	{
 		int _velModela=PlayerPrefs.GetInt ("velicinaModela",1);
-		pozicijaUsta.localPosition = new Vector3 (pozicijaUsta.localPosition.x, vrednostiPozicijeUsta [_velModela-1], pozicijaUsta.localPosition.x);
+		pozicijaUsta.localPosition = new Vector3 (pozicijaUsta.localPosition.x, vrednostiPozicijeUsta [_velModela-1], pozicijaUsta.localPosition.z);
 	}
 
 	private void OnEnable()
