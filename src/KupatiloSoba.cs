@@ -55,7 +55,7 @@ public class KupatiloSoba : MonoBehaviour {
     private void PodesiPozicijuUsta()
     {
         int vrz = PlayerPrefs.GetInt("velicinaModela", 1);
-        pozicijaUsta.localPosition = new Vector3(pozicijaUsta.localPosition.x, vrednostiPozicijeUsta[vrz - 1], pozicijaUsta.localPosition.x);
+        pozicijaUsta.localPosition = new Vector3(pozicijaUsta.localPosition.x, vrednostiPozicijeUsta[vrz - 1], pozicijaUsta.localPosition.z);
 
     }
 
