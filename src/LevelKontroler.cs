@@ -194,7 +194,7 @@ public class LevelKontroler : MonoBehaviour {
         yield return new WaitForSeconds(0.7f);
         smanjujeSeScale = false;
         velicinaModela++;
-        PlayerPrefs.SetInt("velicinaModela", 6);
+        PlayerPrefs.SetInt("velicinaModela", velicinaModela);
     }
     #endregion
 
@@ -260,6 +260,7 @@ public class LevelKontroler : MonoBehaviour {
         for (int i = kolajderi.Count - 1; i > -1; i--)
         {
             kolajderi[i].enabled = false;
+            Destroy(kolajderi[i]);
             kolajderi.RemoveAt(i);
         }
     }
@@ -405,7 +406,7 @@ public class LevelKontroler : MonoBehaviour {
         }
 
         #endregion
-	    if (Konstante.level < Konstante.maksimalniLevel) {
+	    if (Konstante.level <= Konstante.maksimalniLevel) {
 	        pomlevel = Poeni / MaxPoeniLevel[Konstante.level- 1];
 	    }
 	    else {
