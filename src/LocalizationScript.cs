@@ -132,6 +132,7 @@ public class LocalizationScript : MonoBehaviour
         if (al == null)
         {
             Debug.Log("NULL ASET");
+            return;
         }
 
         // The document's first node is treated as the string list, so the file must begin with
