@@ -14,7 +14,7 @@ public class MainModelController_PranjeZuba : MonoBehaviour {
 			result += prljavstineZubiSkinnedMeshRendererArray.GetBlendShapeWeight (i);
 		}
 
-		result /= 6f;
+		result /= 5f;
 
 		return result;
 	}
