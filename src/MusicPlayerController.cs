@@ -211,7 +211,7 @@ public class MusicPlayerController : MonoBehaviour
         }
 
 
-        if (Input.GetKeyUp(KeyCode.Escape) && dialog.activeInHierarchy)
+        else if (Input.GetKeyUp(KeyCode.Escape) && !dialog.activeInHierarchy)
         {
             Exit();
         }
@@ -228,6 +228,7 @@ public class MusicPlayerController : MonoBehaviour
         }
         else if (Input.GetMouseButtonUp(0) && rez != string.Empty)
         {
+            AnimacijaDugmeta(rez, 1);
             string rez1 = RaycastFunct(Input.mousePosition);
 
             if (rez == rez1)
