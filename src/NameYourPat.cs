@@ -35,7 +35,7 @@ public class NameYourPat : MonoBehaviour {
         imeSlona = PlayerPrefs.GetString("imeAvatara", "Emma");
 
         Debug.Log(imeSlona);
-        if (string.IsNullOrEmpty(imeSlona))
+        if (!string.IsNullOrEmpty(imeSlona))
         {
             inputField.text = imeSlona;
         }
