@@ -40,8 +40,18 @@ public class NativeInterstitialController : MonoBehaviour {
 
   private bool ponovi = true;
   private string pom = string.Empty;
+  private Sprite[] napravljeniSpriteovi = new Sprite[4];
 
   private static void TestirajImplementaciju() {
+  }
+
+  private Sprite NapraviSprite(int indeks, Texture2D tex) {
+    if (napravljeniSpriteovi[indeks] != null) {
+      Destroy(napravljeniSpriteovi[indeks].texture);
+      Destroy(napravljeniSpriteovi[indeks]);
+    }
+    napravljeniSpriteovi[indeks] = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+    return napravljeniSpriteovi[indeks];
   }
 
   private void OnEnable() {
@@ -53,6 +63,7 @@ public class NativeInterstitialController : MonoBehaviour {
     AudioListener.volume = 0;
     ponovi = true;
     TestirajImplementaciju();
+    prikazanDijalog = 0;
     UpaliOdgovarajuciDijalog();
   }
 
@@ -96,7 +107,7 @@ public class NativeInterstitialController : MonoBehaviour {
       arr = System.IO.File.ReadAllBytes(putanjaDoLogoa);
       Texture2D texLogo = new Texture2D(2, 2, TextureFormat.ARGB32, false);
       texLogo.LoadImage(arr);
-      slikaNative.sprite = Sprite.Create(texLogo, new Rect(0, 0, texLogo.width, texLogo.height), new Vector2(0.5f, 0.5f));
+      slikaNative.sprite = NapraviSprite(0, texLogo);
     }
     string putanjaDoBigImage = Application.persistentDataPath + dijalogData1.putanjaDoBigImageInterstitial;
     if (System.IO.File.Exists(putanjaDoBigImage)) {
@@ -107,7 +118,7 @@ public class NativeInterstitialController : MonoBehaviour {
       float ddd = sirinaBigImage / visinaBigImage;
       float ttt = ((float)texBigImage.width) / ((float)texBigImage.height);
       Debug.Log("textureOdnos : " + ttt);
-      slikaBigNative.sprite = Sprite.Create(texBigImage, new Rect(0, 0, texBigImage.width, texBigImage.height), new Vector2(0.5f, 0.5f));
+      slikaBigNative.sprite = NapraviSprite(1, texBigImage);
       if (ttt < ddd) {
         int tagetWidth = (int)(visinaBigImage * ttt);
         slikaBigNative.GetComponent<RectTransform>().sizeDelta = new Vector2(tagetWidth, visinaBigImage);
@@ -137,7 +148,7 @@ public class NativeInterstitialController : MonoBehaviour {
       arr = System.IO.File.ReadAllBytes(putanjaDoLogoa);
       Texture2D texLogo = new Texture2D(2, 2, TextureFormat.ARGB32, false);
       texLogo.LoadImage(arr);
-      slikaNative2.sprite = Sprite.Create(texLogo, new Rect(0, 0, texLogo.width, texLogo.height), new Vector2(0.5f, 0.5f));
+      slikaNative2.sprite = NapraviSprite(2, texLogo);
     }
     string putanjaDoBigImage = Application.persistentDataPath + dijalogData2.putanjaDoBigImageInterstitial;
     if (System.IO.File.Exists(putanjaDoBigImage)) {
@@ -148,7 +159,7 @@ public class NativeInterstitialController : MonoBehaviour {
       float ddd = sirinaBigImage2 / visinaBigImage2;
       float ttt = ((float)texBigImage.width) / ((float)texBigImage.height);
       Debug.Log("textureOdnos : " + ttt);
-      slikaBigNative2.sprite = Sprite.Create(texBigImage, new Rect(0, 0, texBigImage.width, texBigImage.height), new Vector2(0.5f, 0.5f));
+      slikaBigNative2.sprite = NapraviSprite(3, texBigImage);
       if (ttt < ddd) {
         int tagetWidth = (int)(visinaBigImage2 * ttt);
         slikaBigNative2.GetComponent<RectTransform>().sizeDelta = new Vector2(tagetWidth, visinaBigImage2);
@@ -184,7 +195,7 @@ public class NativeInterstitialController : MonoBehaviour {
       if (GameObject.Find("Komunikacija") != null) {
         GameObject.Find("Komunikacija").GetComponent<Komunikacija>().UcitajNoviNativeInterstitialAd();
       }
-    } else {
+    } else if (prikazanDijalog == 2) {
       dijalogData2.imaVelikuSlikuNativeIntersititial = false;
       if (GameObject.Find("Komunikacija") != null) {
         GameObject.Find("Komunikacija").GetComponent<Komunikacija>().UcitajNoviNativeInterstitialAd2();
