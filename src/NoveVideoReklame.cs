@@ -50,7 +50,7 @@ using UnityEngine.SceneManagement;
 						
 						base.StartCoroutine("PustiVideo");
 					}
-					else if(rez3dKamera == "Box_animacija" && Konstante.spavaAvatar)
+					else if(rez3dKamera == "Box_animacija" && !this.blokirajKlik && Konstante.spavaAvatar)
 					{
 						this.blokirajKlik = true;
 
