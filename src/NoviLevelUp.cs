@@ -123,6 +123,7 @@ public class NoviLevelUp : MonoBehaviour {
 	   // current cameras.
 	   if(duzinaKamera != Camera.allCameras.Length)
 	   {
+		 duzinaKamera = Camera.allCameras.Length;
 		 SkloniKolajdereSaKamera();
 		 DodajKolajdereNaKamere();
 	   }
