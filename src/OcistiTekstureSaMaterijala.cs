@@ -75,6 +75,14 @@ using UnityEngine;
 			{
 				mat.mainTexture = Resources.Load(pathToResourcesPodoviZajednicki + imeTeksture) as Texture2D;
 			}
+			else if (tip == Tip.TepisiZajednicki)
+			{
+				mat.mainTexture = Resources.Load(pathToResourcesTepisiZajednicki + imeTeksture) as Texture2D;
+			}
+			else if (tip == Tip.ZidoviZajednicki)
+			{
+				mat.mainTexture = Resources.Load(pathToResourcesZidoviZajednicki + imeTeksture) as Texture2D;
+			}
 			else if (tip == Tip.StoljanaciZajednicki)
 			{
 				mat.mainTexture = Resources.Load(pathToResourcesStoljnaciZajednicki + imeTeksture) as Texture2D;
