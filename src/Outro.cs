@@ -148,6 +148,7 @@ public class Outro : MonoBehaviour
 				{
 					SetujBSStranice(indeksiAktivnihStranica[i], 100);
 					IzbaciStranicuZaOkretanjeIzListe(indeksiAktivnihStranica[i]);
+					i--;
 					
 					// Finishing is only marked here, and the player must tap again to leave; with
 					// N pages this happens once N−1 pages have finished.
