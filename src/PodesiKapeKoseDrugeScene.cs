@@ -32,12 +32,12 @@ using UnityEngine;
 			else if (indexUsed == 11)
 			{
 				//Heart bow
-				kapeKoseRegular[indexUsed].transform.GetComponent<Renderer>().material.mainTexture = Resources.Load(pathToResourcesHair + "7") as Texture2D;
+				kapeKoseKostimi[indexUsed].transform.GetComponent<Renderer>().material.mainTexture = Resources.Load(pathToResourcesHair + "7") as Texture2D;
 			}
 			else if (indexUsed == 5)
 			{
 				//Flower bow
-				kapeKoseRegular[indexUsed].transform.GetComponent<Renderer>().material.mainTexture = Resources.Load(pathToResourcesHair + "5") as Texture2D;
+				kapeKoseKostimi[indexUsed].transform.GetComponent<Renderer>().material.mainTexture = Resources.Load(pathToResourcesHair + "5") as Texture2D;
 			}
 			else if (indexUsed == 4)
 			{
