@@ -10,7 +10,7 @@ public class ReviveEkranMajmuni : MonoBehaviour
 
     [Header("Zajednicko")]
     public Camera HudCamera;
-    string rez2dKamera;
+    string rez2dKamera = string.Empty;
 
     public kontrolaEkrana ekrani;
     string pom = string.Empty;
