@@ -63,9 +63,9 @@ public class SacuvajEksterneTeksture : MonoBehaviour
         {
         }
 
-        teksSminka = File.ReadAllBytes(imgPathSminka);
+        teksSminka = imgPathSminka != string.Empty ? File.ReadAllBytes(imgPathSminka) : null;
 
-        if (teksturaZaSminku != null)
+        if (teksturaZaSminku != null && teksSminka != null)
         {
             teksturaZaSminku.LoadImage(teksSminka);
         }
@@ -84,9 +84,9 @@ public class SacuvajEksterneTeksture : MonoBehaviour
         {
         }
 
-        teksSminkaGlitter = File.ReadAllBytes(imgPathSminkaGlitter);
+        teksSminkaGlitter = imgPathSminkaGlitter != string.Empty ? File.ReadAllBytes(imgPathSminkaGlitter) : null;
 
-        if (teksturaZaSminkuGlitter != null)
+        if (teksturaZaSminkuGlitter != null && teksSminkaGlitter != null)
         {
             teksturaZaSminkuGlitter.LoadImage(teksSminkaGlitter);
         }
@@ -105,9 +105,9 @@ public class SacuvajEksterneTeksture : MonoBehaviour
         {
         }
 
-        teksuraZaNokti = File.ReadAllBytes(imgPathManikir);
+        teksuraZaNokti = imgPathManikir != string.Empty ? File.ReadAllBytes(imgPathManikir) : null;
 
-        if (tekturaZaNokti != null)
+        if (tekturaZaNokti != null && teksuraZaNokti != null)
         {
             tekturaZaNokti.LoadImage(teksuraZaNokti);
         }
@@ -127,9 +127,9 @@ public class SacuvajEksterneTeksture : MonoBehaviour
         {
         }
 
-        teksMaskaGlitter = File.ReadAllBytes(imgPathMaska);
+        teksMaskaGlitter = imgPathMaska != string.Empty ? File.ReadAllBytes(imgPathMaska) : null;
 
-        if (tekturaMaskaZaGlitter != null)
+        if (tekturaMaskaZaGlitter != null && teksMaskaGlitter != null)
         {
             tekturaMaskaZaGlitter.LoadImage(teksMaskaGlitter);
         }
