@@ -148,6 +148,7 @@ public void OpenNextImage(){
 		nextImage=false;
 	}else{
 		EnableScreen(0);
+		nextImage=false;
 	}
 }
 public bool BuyWithCoins(int price){
