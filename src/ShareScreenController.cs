@@ -48,6 +48,8 @@ public class ShareScreenController : MonoBehaviour {
 
 	string putanjaZaSerovanje=string.Empty;
 	string pom=string.Empty;
+	Texture2D ucitana1;
+	Texture2D ucitana2;
 
 	public void ObrisiSliku(){
 		// The name is "Photo0" followed by the index, so index 12 gives Photo012.png. PomeriLevo
@@ -160,9 +162,13 @@ public class ShareScreenController : MonoBehaviour {
 			// so the shown shape does not depend on the file's pixel size.
 			slika1.transform.localScale=new Vector3(6*ScreenShotKontroler.odnosShareSlika,6,0.1f);
 			matGlavni1.mainTexture = helperTexture;
+			if(ucitana1!=null) Destroy(ucitana1);
+			ucitana1=helperTexture;
 		}else{
 			slika2.transform.localScale=new Vector3(6*ScreenShotKontroler.odnosShareSlika,6,0.1f);
 			matGlavni2.mainTexture = helperTexture;
+			if(ucitana2!=null) Destroy(ucitana2);
+			ucitana2=helperTexture;
 		}
 	}
 
