@@ -18,6 +18,8 @@ public class ShareScreenControllerSminkanje : MonoBehaviour
 	public GameObject slika2;
 	private bool prikazanPrimarni = true;
 	private int trenutnoPrikazan;
+	private Texture2D texGlavni1;
+	private Texture2D texGlavni2;
 	public GameObject StrelicaLevo;
 	public GameObject StrelicaDesno;
 	public GameObject deleteDijalog;
@@ -142,11 +144,21 @@ public class ShareScreenControllerSminkanje : MonoBehaviour
 		if (primarni)
 		{
 			slika1.transform.localScale = new Vector3(6 * ScreenShotKontroler.odnosShareSlika, 6, 0.1f);
+			if (texGlavni1 != null)
+			{
+				Destroy(texGlavni1);
+			}
+			texGlavni1 = tex;
 			matGlavni1.mainTexture = tex;
 		}
 		else
 		{
 			slika2.transform.localScale = new Vector3(6 * ScreenShotKontroler.odnosShareSlika, 6, 0.1f);
+			if (texGlavni2 != null)
+			{
+				Destroy(texGlavni2);
+			}
+			texGlavni2 = tex;
 			matGlavni2.mainTexture = tex;
 		}
 	}
