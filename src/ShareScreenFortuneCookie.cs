@@ -21,6 +21,7 @@ public class ShareScreenFortuneCookie : MonoBehaviour {
 	public KontrolaProtokaKrozEkrane kontrolaProtoka;
 	public KontrolaZvuka kontrolaZvuka;
 	private Komunikacija kom;
+	private Texture2D ucitanaTekstura;
 	private string path,
 	putanjaZaSerovanje = string.Empty,
 	pom = string.Empty;
@@ -55,6 +56,11 @@ public class ShareScreenFortuneCookie : MonoBehaviour {
 			texture2D.LoadImage(bytes);
 			
 			matGlavni.mainTexture = texture2D;
+			if(ucitanaTekstura != null)
+			{
+				Destroy(ucitanaTekstura);
+			}
+			ucitanaTekstura = texture2D;
 		}
 		else
 		{
