@@ -37,6 +37,10 @@ public class ShareSlikeEkranDrugeScene : MonoBehaviour
 	/// Index used to build the delete and share paths and as the start of both arrow searches.
 	/// </summary>
 	private int trenutnoPrikazan;
+	/// <summary>
+	/// Textures created by PromeniMaterijal for matGlavni and matGlavni2.
+	/// </summary>
+	private Texture2D ucitanaGlavni, ucitanaGlavni2;
 	public GameObject StrelicaLevo, StrelicaDesno;
 	public KontrolaZvuka kojiZvuk;
 	private string putanjaZaSerovanje = string.Empty;
@@ -142,9 +146,17 @@ public class ShareSlikeEkranDrugeScene : MonoBehaviour
 		if (primarni) {
 			slika.transform.localScale = new Vector3(6f * ScreenShotKontrolerDrugeScene.odnosShareSlika, 6f, 0.1f);
 			matGlavni.mainTexture = pomTexture;
+			if (ucitanaGlavni != null) {
+				Destroy(ucitanaGlavni);
+			}
+			ucitanaGlavni = pomTexture;
 		} else {
 			slika2.transform.localScale = new Vector3(6f * ScreenShotKontrolerDrugeScene.odnosShareSlika, 6f, 0.1f);
 			matGlavni2.mainTexture = pomTexture;
+			if (ucitanaGlavni2 != null) {
+				Destroy(ucitanaGlavni2);
+			}
+			ucitanaGlavni2 = pomTexture;
 		}
 	}
 
