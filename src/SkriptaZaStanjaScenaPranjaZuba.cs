@@ -30,8 +30,15 @@ public class SkriptaZaStanjaScenaPranjaZuba : StateMachineBehaviour
         float timeSpentInState = exitTime - entryTime;
         if(timeSpentInState >= durrationOfAnim - 0.01f && animFinished == false)
         {
-            kontrolaAnimacija_PranjeZuba.PustiIdle();
-            animFinished = true;
+            if(kontrolaAnimacija_PranjeZuba == null && GameObject.Find("KontrolaAnimacija_PranjeZuba") != null)
+            {
+                kontrolaAnimacija_PranjeZuba = GameObject.Find("KontrolaAnimacija_PranjeZuba").GetComponent<KontrolaAnimacija_PranjeZuba>();
+            }
+            if(kontrolaAnimacija_PranjeZuba != null)
+            {
+                kontrolaAnimacija_PranjeZuba.PustiIdle();
+                animFinished = true;
+            }
         }
     }
 
