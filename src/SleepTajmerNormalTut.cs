@@ -155,7 +155,7 @@ public class SleepTajmerNormalTut : MonoBehaviour {
     IEnumerator SkipovaoSpavanje()
     {
         PlayerPrefs.SetString("OstavljenDaSpava", "ne");
-        vremePunjenjaSec = 300;
+        vremePunjenjaSec = vremePravo;
 
         korak = vremePunjenjaSec / 3;
 
