@@ -58,6 +58,7 @@ public class SlusaliceVelicinaPozicija : MonoBehaviour
 		transform.GetChild(0).localScale = new Vector3(1,1,1);
 		transform.GetChild(0).gameObject.SetActive(false);
 		kontrolnoVreme = Time.time + 1;
+		skidaSlusalice = false;
 		stavljaSlusalice = true;
 	}
 
