@@ -80,7 +80,7 @@ public class SongsDownloader : MonoBehaviour {
 
                     mpc.ActivateLoader(i, false);
 
-                    if (clip != null) {
+                    if (clip != null && string.IsNullOrEmpty(download.error)) {
 
                         if (i == 0)
                         {
@@ -136,7 +136,7 @@ public class SongsDownloader : MonoBehaviour {
     /// <param name="filePath">File name.</param>
     /// <param name="value">Bytes of the file.</param>
     private void SaveData(string filePath, byte[] value) {
-        using (BinaryWriter b = new BinaryWriter(File.OpenWrite(filePath))) {
+        using (BinaryWriter b = new BinaryWriter(File.Create(filePath))) {
             b.Write(value);
             b.Close();
         }
