@@ -320,6 +320,8 @@ public class SpavacaSoba : MonoBehaviour
             if (Konstante.spavaAvatar)
             {
                 StopCoroutine("Zaspi");
+                kontrolaTajmeraSpavanje.UkljuciTajmer(false);
+                OnemoguciKlik = false;
 
                 Konstante.spavaAvatar = false;
                 if (energije.VratiEnergijuSpavaca() < 10)
@@ -632,7 +634,7 @@ public class SpavacaSoba : MonoBehaviour
         {
             OtvoriExternuIgru("com.myvirtualpetgames.mytalkingdog2", "prazno");
         }
-        else if (imeObjekta == "mashaDugme")
+        else if (imeObjekta == "dog1Dugme" || imeObjekta == "mashaDugme")
         {
             OtvoriExternuIgru("com.mashathedog.myvirtualpet", "prazno");
         }
