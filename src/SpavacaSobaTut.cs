@@ -116,9 +116,9 @@ public class SpavacaSobaTut : MonoBehaviour
             string rez2dKameraNew = RaycastFunct2DCamera(Input.mousePosition);
             string rez3dKameraNew = RaycastFunct3DCamera(Input.mousePosition);
 
-            if (rez2dKamera == string.Empty && !OnemoguciKlik)
+            if (rez2dKamera == string.Empty)
             {
-                if (rez3dKamera == rez3dKameraNew)
+                if (!OnemoguciKlik && rez3dKamera == rez3dKameraNew)
                 {
                     KlikNa3DObjekat(rez3dKameraNew);
                 }
