@@ -449,11 +449,11 @@ public class StickersMain : MonoBehaviour
             pages[0].transform.parent.localPosition = Vector3.MoveTowards(pages[0].transform.parent.localPosition, targetPosition, speed * Time.deltaTime);
 
 
-            if (Mathf.Abs(pages[0].transform.parent.localPosition.x - targetPosition.x) > 2 * (Gornje_Desno_Cose.x - Donje_Levo_Cose.x) && speed != sppedFarFarAway) // brze sputovati ako treba 2x prejsti razmak izmedju leve i desne ivice
+            if (Mathf.Abs(pages[0].transform.parent.localPosition.x - targetPosition.x) > 2 * (Gornje_Desno_Cose.x - Donje_Levo_Cose.x)) // brze sputovati ako treba 2x prejsti razmak izmedju leve i desne ivice
             {
                 speed = sppedFarFarAway;
             }
-            else if (Mathf.Abs(pages[0].transform.parent.localPosition.x - targetPosition.x) > (Gornje_Desno_Cose.x - Donje_Levo_Cose.x) && speed != speedFarAway)
+            else if (Mathf.Abs(pages[0].transform.parent.localPosition.x - targetPosition.x) > (Gornje_Desno_Cose.x - Donje_Levo_Cose.x))
             {
                 speed = speedFarAway;
             }
@@ -1975,7 +1975,8 @@ public class StickersMain : MonoBehaviour
             {
                 if (sprites[j].name.Contains(StickersList[i].StickerName) && sprites[j].name.Contains("shadow"))
                 {
-                    var tempSh = Instantiate(new GameObject(), StickersList[i].PositionToPlace);
+                    var tempSh = new GameObject();
+                    tempSh.transform.SetParent(StickersList[i].PositionToPlace, false);
                     tempSh.name = sprites[j].name;
                     tempSh.AddComponent<SpriteRenderer>().sprite = sprites[j];
                     tempSh.transform.localPosition = new Vector3(0.0f, -0.925f, 0.0f);
