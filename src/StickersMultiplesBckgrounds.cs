@@ -31,7 +31,7 @@ public class StickersMultiplesBckgrounds : MonoBehaviour
 			}
 			return;
 		}
-		int index2 = Random.Range(0, base.transform.childCount);
+		int index2 = activeNumber;
 		for (int j = 0; j < base.transform.childCount; j++)
 		{
 			if (j == index2)
