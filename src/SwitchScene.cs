@@ -273,7 +273,7 @@ public class SwitchScene : MonoBehaviour
 					{
 
 					} 
-					else if(!hit.transform.name.Contains("ShopButton") || !hit.transform.name.Contains("SellOneForCoinsButton"))
+					else if(!hit.transform.name.Contains("ShopButton") && !hit.transform.name.Contains("SellOneForCoinsButton"))
 					{
 						if(!hit.transform.name.Contains("whiteSquare"))
 						{
