@@ -12,6 +12,8 @@ public class VertHandler : MonoBehaviour
     {
         mesh = GetComponent<SkinnedMeshRenderer>().sharedMesh;
         verts = mesh.vertices;
+        handles = new GameObject[verts.Length];
+        int i = 0;
 
         foreach (Vector3 vert in verts)
         {
@@ -21,6 +23,7 @@ public class VertHandler : MonoBehaviour
             go.transform.position = vertPos;
             go.transform.parent = transform;
             go.tag = "handle";
+            handles[i++] = go;
             print(vertPos);
         }
 
@@ -38,8 +41,6 @@ public class VertHandler : MonoBehaviour
 
     void Update()
     {
-        handles = GameObject.FindGameObjectsWithTag("handle");
-
         for (int j = 0; j < verts.Length; j++)
         {
             verts[j] = handles[j].transform.localPosition;
