@@ -32,6 +32,8 @@ public class kretanjeMajmunaGore : MonoBehaviour {
 
 	float korigovanjeBrzine =1;
 
+	private static int aktivnihPauza;
+
 
 	void Awake(){
 		pozY = transform.position.y;
@@ -147,17 +149,22 @@ public class kretanjeMajmunaGore : MonoBehaviour {
 			// Both mover scripts check this static flag in FixedUpdate, so all of them freeze
 			// until NastaviKretanje clears it.
 			kontrolaMajmuni.zastaniStartStop = true;
+			aktivnihPauza++;
 			StartCoroutine(NastaviKretanje ());
 		}
 		else{
-			// A failed roll clears the flag at once, even while an earlier pause's timer is still
-			// running.
-			kontrolaMajmuni.zastaniStartStop = false;
+			// A failed roll clears the flag only when no earlier pause's timer is still running.
+			if(aktivnihPauza == 0){
+				kontrolaMajmuni.zastaniStartStop = false;
+			}
 		}
 	}
 	IEnumerator NastaviKretanje(){
 		float rand = 1.5f;
 		yield return new WaitForSeconds(rand);
+		if(aktivnihPauza > 0){
+			aktivnihPauza--;
+		}
 		kontrolaMajmuni.zastaniStartStop = false;
 	}
 
