@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using UnityEngine.UI;
 using Malee;
 
@@ -121,7 +122,7 @@ public class xmlParser : MonoBehaviour
 
     void OnEnable()
     {
-        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut)
+        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut && Resources.Load(pathToLocalizationFile + PlayerPrefs.GetString("jezik", "Engleski")) != null)
         {
             //Promeni jezik
             PromeniJezik();
@@ -182,7 +183,7 @@ public class xmlParser : MonoBehaviour
                 {
                     texts[i].textTransform.GetComponent<TextMesh>().text = kepiRetVREDONST[texts[i].xmlIndex];
 
-                    f = float.Parse(((XmlNode)firstNode.ChildNodes[texts[i].xmlIndex].Attributes[0]).Value.ToString());
+                    f = float.Parse(((XmlNode)firstNode.ChildNodes[texts[i].xmlIndex].Attributes[0]).Value.ToString(), CultureInfo.InvariantCulture);
                    
                     texts[i].textScale = f;
                     texts[i].textTransform.localScale = new Vector3(f, f, f);
@@ -208,6 +209,7 @@ public class xmlParser : MonoBehaviour
     {
         for (int i = 0; i < texts.Length; i++)
         {
+            if (texts[i].textTransform == null) continue;
             texts[i].textTransform.GetComponent<TextMesh>().font = thaiFont;
             texts[i].textTransform.GetComponent<TextMesh>().GetComponent<Renderer>().material = ThaiMat;
         }
@@ -218,6 +220,7 @@ public class xmlParser : MonoBehaviour
     {
         for (int i = 0; i < texts.Length; i++)
         {
+            if (texts[i].textTransform == null) continue;
             texts[i].textTransform.GetComponent<TextMesh>().font = StandardFont;
             texts[i].textTransform.GetComponent<TextMesh>().GetComponent<Renderer>().material = StandardFontMat;
         }
@@ -228,6 +231,7 @@ public class xmlParser : MonoBehaviour
     {
         for (int i = 0; i < texts.Length; i++)
         {
+            if (texts[i].textTransform == null) continue;
             texts[i].textTransform.GetComponent<TextMesh>().font = specijalniFont;
             texts[i].textTransform.GetComponent<TextMesh>().GetComponent<Renderer>().material =  specijalniFontMaterijal;
         }
@@ -239,7 +243,7 @@ public class xmlParser : MonoBehaviour
     {
         for (int i = 0; i < texts.Length; i++)
         {
-            if (texts[i].lokalizujText) 
+            if (texts[i].lokalizujText && texts[i].textTransform != null) 
             {
                 texts[i].textTransform.GetComponent<TextMesh>().text = ArabicSupport.ArabicFixer.Fix(texts[i].textTransform.GetComponent<TextMesh>().text);
             }
@@ -265,7 +269,7 @@ public class xmlParser : MonoBehaviour
         XmlNode firstNode = xmlDocument.FirstChild;
 
 
-        f = float.Parse(((XmlNode)firstNode.ChildNodes[arg].Attributes[0]).Value.ToString());
+        f = float.Parse(((XmlNode)firstNode.ChildNodes[arg].Attributes[0]).Value.ToString(), CultureInfo.InvariantCulture);
         string kepiRetVREDNOST = firstNode.ChildNodes[arg].InnerText;
 
         Debug.Log("Tekst je " + kepiRetVREDNOST);
