@@ -9,6 +9,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Xml.XPath;
+using System.Globalization;
 using ArabicSupport;
 public class xmlParserColoringPages2 : MonoBehaviour {
 	public Font ObicanFont;
@@ -60,7 +61,7 @@ public class xmlParserColoringPages2 : MonoBehaviour {
 				Tekstovi [i].text = root.ChildNodes [brojkeZaTekstove [i]].InnerText;
 				// The first attribute holds a size used as a uniform scale, so a value of 0.8
 				// gives a local scale of (0.8, 0.8, 0.8).
-				velicina = float.Parse(((root.ChildNodes [brojkeZaTekstove [i]]).Attributes [0].Value).ToString ());
+				velicina = float.Parse(((root.ChildNodes [brojkeZaTekstove [i]]).Attributes [0].Value).ToString (), CultureInfo.InvariantCulture);
 				vel.x = velicina;
 				vel.y = velicina;
 				vel.z = velicina;
@@ -135,7 +136,7 @@ public class xmlParserColoringPages2 : MonoBehaviour {
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.LoadXml(aset.ToString());
 		XmlNode root = xmlDoc.FirstChild;
-		velicina = float.Parse(((root.ChildNodes [arg]).Attributes [0].Value).ToString ());
+		velicina = float.Parse(((root.ChildNodes [arg]).Attributes [0].Value).ToString (), CultureInfo.InvariantCulture);
 
 
 		return velicina;
