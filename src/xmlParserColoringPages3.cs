@@ -56,7 +56,7 @@ public class xmlParserColoringPages3 : MonoBehaviour {
 				Tekstovi [i].text = root.ChildNodes [brojkeZaTekstove [i]].InnerText;
 				// The size comes from the node's first attribute and is applied equally on all
 				// three axes, so a value of 1.2 gives a scale of (1.2, 1.2, 1.2).
-				velicina = float.Parse(((root.ChildNodes [brojkeZaTekstove [i]]).Attributes [0].Value).ToString ());
+				velicina = float.Parse(((root.ChildNodes [brojkeZaTekstove [i]]).Attributes [0].Value).ToString (), System.Globalization.CultureInfo.InvariantCulture);
 				vel.x = velicina;
 				vel.y = velicina;
 				vel.z = velicina;
