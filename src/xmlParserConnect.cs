@@ -11,6 +11,7 @@
 using UnityEngine;
 using System;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 /// <summary>
@@ -108,7 +109,7 @@ public class xmlParserConnect : MonoBehaviour {
                 Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
                 // The first attribute is read as a float and applied to all three axes, so a value
                 // of "0.8" gives localScale (0.8, 0.8, 0.8).
-                tr = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value);
+                tr = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value, CultureInfo.InvariantCulture);
                 vect.x = tr;
                 vect.y = tr;
                 vect.z = tr;
@@ -184,7 +185,7 @@ public class xmlParserConnect : MonoBehaviour {
         xdoc.LoadXml(aset.ToString());// load the XML data
 
         XmlNode root = xdoc.FirstChild;
-        float f = float.Parse(root.ChildNodes[arg].Attributes[0].Value);
+        float f = float.Parse(root.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
         return f;
     }
     /// <summary>
