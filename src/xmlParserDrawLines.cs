@@ -8,6 +8,7 @@
  */
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 public class xmlParserDrawLines : MonoBehaviour
@@ -133,8 +134,8 @@ public class xmlParserDrawLines : MonoBehaviour
 
             Tekstovi[i].text =rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
             //cuvanje velicine novog teksta koja se nalazi u atributu
-            velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
-            // The size is the node's first attribute, parsed with the current culture; a value of
+            velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+            // The size is the node's first attribute, parsed with the invariant culture; a value of
             // 1.2 becomes a uniform scale of (1.2, 1.2, 1.2) on the TextMesh.
             promenaVelicine.x = velicina;
             promenaVelicine.y = velicina;
@@ -326,7 +327,7 @@ public class xmlParserDrawLines : MonoBehaviour
 
             // Reads the same first attribute PromeniJezik uses for TextMesh scale, without
             // applying it to any object.
-            velicina =float.Parse(rootNode.ChildNodes[arg].Attributes[0].Value.ToString());
+            velicina =float.Parse(rootNode.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
             return velicina;
     }
 
