@@ -7,6 +7,7 @@
  */
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 
 public class xmlParserMajmuni : MonoBehaviour {
 
@@ -94,7 +95,7 @@ public class xmlParserMajmuni : MonoBehaviour {
 			Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
 
 			// Example: an attribute value of "0.8" sets the local scale to (0.8, 0.8, 0.8).
-			scale = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			scale = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 			promenaScale.x = scale;
 			promenaScale.y = scale;
 			promenaScale.z = scale;
