@@ -97,7 +97,7 @@ public class xmlParserStickers : MonoBehaviour {
 	void OnEnable () {
         // Example: labels are applied in "Engleski", the object is disabled, and the language
         // becomes "Srpski". On the next enable the names differ, so the sheet is reloaded.
-        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut)
+        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut && Resources.Load(pathToLocalizationFile + PlayerPrefs.GetString("jezik", "Engleski")) != null)
         {
 
 			PromeniJezik();
@@ -162,7 +162,7 @@ public class xmlParserStickers : MonoBehaviour {
 			}
 			// The scale is the entry's first attribute, so every referenced entry needs one. For
 			// example, a value of 0.8 gives localScale (0.8, 0.8, 0.8).
-			velicina = float.Parse(Root.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString());
+			velicina = float.Parse(Root.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			texts[i].textScale = velicina;
 			texts[i].textTransform.localScale = new Vector3(velicina, velicina, velicina);
 
@@ -251,7 +251,7 @@ public class xmlParserStickers : MonoBehaviour {
 
 		XmlNode Root = xmldoc.FirstChild;
 
-		velicina = float.Parse(Root.ChildNodes[arg].Attributes[0].Value.ToString());
+		velicina = float.Parse(Root.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 		string text = Root.ChildNodes[arg].InnerText; 
 
