@@ -101,7 +101,7 @@ public class xmlParserUIText : MonoBehaviour
 
     void OnEnable()
     {
-        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut)
+        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut && Resources.Load(pathToLocalizationFile + PlayerPrefs.GetString("jezik", "Engleski")) != null)
         {
             //Promeni jezik
             PromeniJezik(); 
@@ -266,7 +266,7 @@ public class xmlParserUIText : MonoBehaviour
         XmlNode firstNode = xmlDocument.FirstChild;
 
 
-        f = float.Parse(((XmlNode)firstNode.ChildNodes[arg].Attributes[0]).Value.ToString());
+        f = float.Parse(((XmlNode)firstNode.ChildNodes[arg].Attributes[0]).Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         string kepiRetVREDNOST = firstNode.ChildNodes[arg].InnerText;
 
         Debug.Log("Tekst je " + kepiRetVREDNOST);
