@@ -151,8 +151,8 @@ public class Outro : MonoBehaviour
 					i--;
 					
 					// Finishing is only marked here, and the player must tap again to leave; with
-					// N pages this happens once N−1 pages have finished.
-					if(izbacenoStranica == straniceSaBS.Length - 1)
+					// N pages this happens once N−1 pages have finished (with one page, once it has).
+					if(izbacenoStranica == Mathf.Max(1, straniceSaBS.Length - 1))
 					{
 						PlayerPrefs.SetString("odgledaoOutro", "aaa");
 						mozeDalje = true;
