@@ -133,6 +133,7 @@ public class Intro : MonoBehaviour
 				{
 					SetujBSStranice(indeksiAktivnihStranica[i], 100);
 					IzbaciStranicuZaOkretanjeIzListe(indeksiAktivnihStranica[i]);
+					i--;
 
 					// With five pages this fires when the fourth page finishes (with one page, when
 					// it finishes): the intro is marked seen and Komunikacija is activated, which
