@@ -108,11 +108,11 @@ public class NoviLevelUp : MonoBehaviour {
 
 	void SkloniKolajdereSaKamera()
 	{
-		// Walks backwards so RemoveAt does not shift items still to be visited; the components are
-		// disabled, not destroyed, and stay on the cameras.
+		// Walks backwards so RemoveAt does not shift items still to be visited.
 		for(int i = kolajderi.Count - 1; i > -1 ; i--)
 		{
 			kolajderi[i].enabled = false;
+			Destroy(kolajderi[i]);
 			kolajderi.RemoveAt(i);
 		}
 	}
