@@ -216,6 +216,16 @@ public class NivoTest : Igra, IDisposable
 		Assert.False(outro.gameObject.activeSelf);
 	}
 
+	[Fact]
+	public void NaMaksimalnomLeveluTrakaINivoRacunajuIstePoene()
+	{
+		PlayerPrefs.SetInt("TrenutniLevel", Konstante.maksimalniLevel);
+		PlayerPrefs.SetString("TrudnicaBilaUPregleduNaLvl30", "bila");
+		Glavna();
+		energija.DodajEnergijuKuhinja(900);
+		LevelUp(31);
+	}
+
 	void IDisposable.Dispose()
 	{
 		Konstante.level = 1;
