@@ -106,6 +106,12 @@ public class MuzikaTest : Igra
 		Tapni("PlaySongDuggme");
 		Assert.Equal(-1, Svira());
 
+		// Pauza pa odmah opet play: slusalice se stave i ostaju na glavi
+		Tapni("PlaySongDuggme");
+		Host.Run(3.5f);
+		Assert.False(slusalice.GetComponent<MeshRenderer>().enabled);
+		Assert.True(slusalice.GetChild(0).gameObject.activeSelf);
+
 		// Sledeci put pesme su u persistentDataPath/Songs, mreza ne treba
 		Host.Quit();
 		Host.Reset(folder);
