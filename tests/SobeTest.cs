@@ -404,12 +404,14 @@ public class SobeTest : Igra, IDisposable
 		Assert.Equal(1, Konstante.brojDijamanata);
 		Assert.True(Konstante.spavaAvatar);
 
-		// Dok spava energija raste, tajmer tece; lampa ga budi
-		Host.Run(72, 0.5f);
+		// Dok spava energija raste, tajmer tece i cena pada sa preostalim vremenom; lampa ga budi i gasi tajmer
+		Host.Run(60, 0.5f);
+		Assert.Equal("1", tajmer.brojDijamanataText.text);
+		Host.Run(12, 0.5f);
 		Assert.Equal(92f, energija.VratiEnergijuSpavaca());
 		Assert.Equal("04:45", tajmer.tajmer.text);
 		Klik(kamera, new Vector3(2, 2, 0));
-		Assert.False(Konstante.spavaAvatar);
+		Assert.False(Konstante.spavaAvatar || dijalog.gameObject.activeSelf);
 		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
 		Host.Frame();
 		Assert.Equal(28, avatar.GetInteger("BrojAnimacije"));
