@@ -63,7 +63,7 @@ public class IksOksXML : MonoBehaviour {
                 Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
                 // The node's first attribute becomes a uniform scale, so "1.2" sets localScale to
                 // (1.2, 1.2, 1.2).
-                tr = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value);
+                tr = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value, System.Globalization.CultureInfo.InvariantCulture);
                 vect.x = tr;
                 vect.y = tr;
                 vect.z = tr;
