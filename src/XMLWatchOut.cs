@@ -148,7 +148,7 @@ public class XMLWatchOut : MonoBehaviour {
 			
 			Tekstovi[i].text = Lokalizacija.ChildNodes [brojkeZaTekstove[i]].InnerText;
 
-			velicinaDa=float.Parse(Lokalizacija.ChildNodes [brojkeZaTekstove[i]].Attributes[0].Value+"");			
+			velicinaDa=float.Parse(Lokalizacija.ChildNodes [brojkeZaTekstove[i]].Attributes[0].Value+"", System.Globalization.CultureInfo.InvariantCulture);			
 
 			scaleTeksta.x=velicinaDa;
 			scaleTeksta.y=velicinaDa;
