@@ -116,7 +116,7 @@ public class xmlParserManikir : MonoBehaviour
 				Tekstovi [brojac].text = rootNode.ChildNodes [brojkeZaTekstove [brojac]].InnerText;
 			}
 
-			velicinaTeksta = float.Parse (rootNode.ChildNodes[brojkeZaTekstove[brojac]].Attributes[0].Value.ToString());
+			velicinaTeksta = float.Parse (rootNode.ChildNodes[brojkeZaTekstove[brojac]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 			noviScale.x = velicinaTeksta;
 			noviScale.y = velicinaTeksta;
