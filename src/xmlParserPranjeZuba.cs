@@ -100,7 +100,7 @@ public class xmlParserPranjeZuba : MonoBehaviour
         {
             Tekstovi[i].text = xmlnode.ChildNodes[brojkeZaTekstove[i]].InnerText;
 
-            temp = float.Parse(xmlnode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            temp = float.Parse(xmlnode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             pom.x = temp;
             pom.y = temp;
             pom.z = temp;
