@@ -215,7 +215,7 @@ public class xmlParserStickersUI : MonoBehaviour {
 
 		XmlNode Root = xmldoc.FirstChild;
 
-		velicina = float.Parse(Root.ChildNodes[arg].Attributes[0].Value.ToString());
+		velicina = float.Parse(Root.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 		string text = Root.ChildNodes[arg].InnerText; 
 
