@@ -39,7 +39,7 @@ public class xmlParserText : MonoBehaviour
 
 		// The entry's first attribute, whatever its name, is parsed as the size; the entry's text
 		// is only logged.
-		tekstVelicina = float.Parse(node.ChildNodes[arg].Attributes[0].Value.ToString());
+		tekstVelicina = float.Parse(node.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		string tekst = node.ChildNodes[arg].InnerText;
 
 		Debug.Log("Tekst je "+tekst);
