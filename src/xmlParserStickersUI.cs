@@ -79,7 +79,7 @@ public class xmlParserStickersUI : MonoBehaviour {
 	void OnEnable () {
         // Example: labels are applied in "Engleski", then the language becomes "Francuski" while
         // the object is inactive. The next enable reloads the sheet.
-        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut)
+        if (proveriLokalizaciju && trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski") && prviPut && Resources.Load(pathToLocalizationFile + PlayerPrefs.GetString("jezik", "Engleski")) != null)
         {
 
 			PromeniJezik();
