@@ -82,7 +82,8 @@ public class MisijeTest : Igra
 		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = SelectLevelManualy.partijaPoRedu = 0;
 		M.imeZadatka[] misije = { M.imeZadatka.Mission1_Earn_20_coins_in_Draw_lines_game,
 			M.imeZadatka.Mission44_Show_us_what_youve_got_Complete_5_rounds_in_a_row_in_the_game_Draw_lines,
-			M.imeZadatka.Mission12_Earn_100_coins_in_Catch_the_Cake_game, M.imeZadatka.Mission25_Play_Catch_the_Cake_game_10_times };
+			M.imeZadatka.Mission12_Earn_100_coins_in_Catch_the_Cake_game, M.imeZadatka.Mission25_Play_Catch_the_Cake_game_10_times,
+			M.imeZadatka.Mission7_Catch_30_cakes_in_a_row_in_Catch_the_Cake_game };
 		Host.Scene(() =>
 		{
 			var glavna = new GameObject("MisijeGlavnaKontrola").AddComponent<M>();
@@ -118,6 +119,20 @@ public class MisijeTest : Igra
 		}
 		Assert.Equal(2, PlayerPrefs.GetInt(misije[2].ToString()));
 		Assert.Equal(1, PlayerPrefs.GetInt(misije[3].ToString()));
+
+		// Thirty cakes in a row on a monkey, each bomb let past them.
+		SceneManager.LoadScene(7);
+		Host.Frame(); Host.Frame();
+		Host.ClickAt(new Vector3(0, -3, 0));
+		for (int torte = 0; torte < 30; )
+		{
+			bool bomba = kontrolaMajmuni.aktivnaBomba;
+			Host.ClickAt(new Vector3(0, 4, 0));
+			GameObject.Find("Torta(Clone)").SendMessage("OnTriggerEnter2D", GameObject.Find(bomba ? "Granica" : "MajmunDole").GetComponent<Collider2D>());
+			Host.Frame();
+			if (!bomba) torte++;
+		}
+		Assert.Equal(1, PlayerPrefs.GetInt(misije[4].ToString()));
 		SelectLevelManualy.brojOsvojenihNovcica = SelectLevelManualy.brojOsvojenihPoena = SelectLevelManualy.partijaPoRedu = 0;
 	}
 }
