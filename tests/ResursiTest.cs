@@ -86,6 +86,31 @@ public class ResursiTest : Igra
 	}
 
 	[Fact]
+	public void NaUredjajuSaDecimalnimZarezomVelicineOstaju()
+	{
+		System.Globalization.CultureInfo pre = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("sr-Latn-RS");
+		try
+		{
+			TextMesh velicina = Tm("velicina"), naziv = Tm("naziv");
+			TextMesh[] majmuni = Tms(13);
+			Objekat<xmlParser>("Settings", x =>
+			{
+				x.texts = new xmlParser.TextElementList();
+				x.texts.Add(new xmlParser.Texts { textTransform = velicina.transform, xmlIndex = 103 });
+			});
+			Objekat<xmlParserMajmuni>("Majmuni", x => x.Tekstovi = majmuni);
+			AlbumStikera(naziv);
+			Host.Frame();
+
+			Tekst("Pet size: tiny", 0.8f, velicina);
+			Tekst("Level", 1.2f, majmuni[9]);
+			Tekst("Album page 1", 0.9f, naziv);
+		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = pre; }
+	}
+
+	[Fact]
 	public void AlbumIProdavnicaStikeraPuneTekstove()
 	{
 		TextMesh naziv = Tm("naziv");
