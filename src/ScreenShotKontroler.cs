@@ -17,6 +17,7 @@ public class ScreenShotKontroler : MonoBehaviour
 	public static float odnosShareSlika = 0;
 
 	bool mozeSlika = true;
+	Texture2D prikazana;	// tekstura poslednje prikazane slike, brise se kad je zameni nova
 
 	void Start()
 	{
@@ -125,6 +126,8 @@ public class ScreenShotKontroler : MonoBehaviour
 
 		slika.transform.localScale = new Vector3(6f * odnosShareSlika, 6f, 0.1f);
 		SlikanaSlika1.mainTexture = tex;
+		if (prikazana != null) Destroy(prikazana);
+		prikazana = tex;
 	}
 
 	// U glavnoj sceni share ekran pali KontrolaProtokaKrozEkrane (gasi sobe), inace se pali ovde
