@@ -16,6 +16,7 @@ public class ScreenShotKontrolerDrugeScene : MonoBehaviour
 
 
     string putanja;
+    Texture2D prikazana;
 
     public GameObject[] DugmiciDrugaScenaZaGasenja;
 
@@ -142,6 +143,8 @@ public class ScreenShotKontrolerDrugeScene : MonoBehaviour
 
 			slika.transform.localScale = new Vector3((6f*odnosShareSlika), 6f, 0.1f);
             SlikanaSlika1.mainTexture = tex;
+            if (prikazana != null) Destroy(prikazana);
+            prikazana = tex;
         }
 
 		mozeSlika = true;
