@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine.SceneManagement;
 
@@ -78,13 +79,24 @@ namespace UnityEngine
 		/// <summary>When true, a scene the game asks for is loaded at the end of the frame, as in Unity; when false, it waits in RequestedScene.</summary>
 		public static bool LoadScenes = true;
 
-		/// <summary>Runs game code as Unity's main thread does: task continuations (ContinueWith) run in place, at once.</summary>
+		/// <summary>Runs game code as Unity's main thread does: task continuations (ContinueWith, also on the main thread's SynchronizationContext) run in place, at once.</summary>
 		public static void Do(Action action)
 		{
 			if (TaskScheduler.Current == redom) { action(); return; }
-			var t = new Task(action);
-			t.RunSynchronously(redom);
-			t.GetAwaiter().GetResult();
+			SynchronizationContext bilo = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(glavnaNit);
+			try
+			{
+				var t = new Task(action);
+				t.RunSynchronously(redom);
+				t.GetAwaiter().GetResult();
+			}
+			finally { SynchronizationContext.SetSynchronizationContext(bilo); }
+		}
+		static readonly GlavnaNit glavnaNit = new GlavnaNit();
+		sealed class GlavnaNit : SynchronizationContext
+		{
+			public override void Post(SendOrPostCallback d, object state) { d(state); }
 		}
 		static readonly Redom redom = new Redom();
 		sealed class Redom : TaskScheduler
