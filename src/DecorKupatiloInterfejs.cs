@@ -251,7 +251,7 @@ public class DecorKupatiloInterfejs : MonoBehaviour
                 if (razlika <= 50)
                     pet = 1;
                 logicScript.SetOnEnd();
-                if (Konstante.brojDijamanata > pet)
+                if (Konstante.brojDijamanata >= pet)
                 {
                     Konstante.brojKoinaKojiFaleDoCene = razlika;
                     Konstante.brojDijamantaZaTrade = (int)pet;
@@ -525,6 +525,10 @@ public class DecorKupatiloInterfejs : MonoBehaviour
                     }
 
                 }
+            }
+            else
+            {
+                AnimacijaDugmeta(pom, 1);
             }
 
         }
