@@ -278,7 +278,7 @@ public class DressUpSoba: MonoBehaviour {
 
 				logicScript.SetOnEnd();
 
-				if (Konstante.brojDijamanata > stoeDijamantaTreba) {
+				if (Konstante.brojDijamanata >= stoeDijamantaTreba) {
 					Konstante.brojKoinaKojiFaleDoCene = razlikaPrice;
 					Konstante.brojDijamantaZaTrade = (int)stoeDijamantaTreba;
 					ControlFlow.GetComponent<KontrolaProtokaKrozEkrane>().UpaliMenjacnicuDijalog();
