@@ -127,7 +127,7 @@ public class DecorKuhinja : MonoBehaviour {
 		/// </summary>
 		public int materialID;
 		/// <summary>
-		/// Tiling for that texture. Walls use both axes; tablecloths use yTiling for both.
+		/// Tiling for that texture; its x and y become the material's mainTextureScale.
 		/// </summary>
 		public MaterialProps materialElements;
 
@@ -161,7 +161,7 @@ public class DecorKuhinja : MonoBehaviour {
 		/// </summary>
 		public int Stolnjak_Mat_ID;
 		/// <summary>
-		/// Tablecloth tiling paired with a wall. ViewElement reads only its yTiling, for both axes.
+		/// Tablecloth tiling paired with a wall, applied by ViewElement with that texture.
 		/// </summary>
 		public MaterialProps Stolnjak_Tiling;
 
@@ -441,7 +441,7 @@ public class DecorKuhinja : MonoBehaviour {
 					// Overrides whatever tablecloth was shown before with the one tied to this
 					// wall.
 					StoljnakMat.mainTexture = Resources.Load(pathToResourcesStoljnaci + catArray [categoryIndex].elements [elementIndex].Stolnjak_Mat_ID.ToString()) as Texture2D;
-					StoljnakMat.mainTextureScale = new Vector2 (catArray [categoryIndex].elements [elementIndex].Stolnjak_Tiling.yTiling, catArray [categoryIndex].elements [elementIndex].Stolnjak_Tiling.yTiling);
+					StoljnakMat.mainTextureScale = new Vector2 (catArray [categoryIndex].elements [elementIndex].Stolnjak_Tiling.xTiling, catArray [categoryIndex].elements [elementIndex].Stolnjak_Tiling.yTiling);
 				} else if (catArray [categoryIndex].categoryType == Category.Type.Elementi || catArray [categoryIndex].categoryType == Category.Type.Prozor) {
 					for(int j = 0; j < catArray[categoryIndex].elements.Length; j++){
 						catArray[categoryIndex].elements[j].Object1.SetActive(false);
@@ -516,7 +516,7 @@ public class DecorKuhinja : MonoBehaviour {
 			ZidoviMat.mainTextureScale = new Vector2 (catArray [categoryIndex].elements [elementIndex].materialElements.xTiling, catArray [categoryIndex].elements [elementIndex].materialElements.yTiling);
 		}else if (catArray[categoryIndex].categoryType == Category.Type.Stoljnak) {
 			StoljnakMat.mainTexture = Resources.Load(pathToResourcesStoljnaci + catArray [categoryIndex].elements [elementIndex].materialID.ToString ()) as Texture2D;
-			StoljnakMat.mainTextureScale = new Vector2 (catArray [categoryIndex].elements [elementIndex].materialElements.yTiling, catArray [categoryIndex].elements [elementIndex].materialElements.yTiling);
+			StoljnakMat.mainTextureScale = new Vector2 (catArray [categoryIndex].elements [elementIndex].materialElements.xTiling, catArray [categoryIndex].elements [elementIndex].materialElements.yTiling);
 		}
 	}
 
