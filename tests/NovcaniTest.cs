@@ -46,6 +46,17 @@ public class NovcaniTest : Igra
 		Host.Reset(folder);
 		Assert.Equal(99999999, PlayerPrefs.GetInt("brojKoina"));
 	}
+
+	[Fact]
+	public void PovratakIzPauzePrvogPokretanjaCuvaPocetniNovac()
+	{
+		Novcanik(new GameObject("koini").AddComponent<Text>());
+		Host.Frame();
+		Host.Pause(true);
+		Host.Pause(false);
+		Assert.Equal(10000, Konstante.brojKoina);
+		Assert.Equal(100, Konstante.brojDijamanata);
+	}
 }
 
 public class GlavnaSveTest : Igra
