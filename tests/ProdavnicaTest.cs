@@ -296,6 +296,16 @@ public class ProdavnicaTest : Igra
 			Host.ClickAt(Vector3.zero);
 		}
 		Assert.True(ekrani[6].activeSelf && !kovcezi.gameObject.activeSelf);
+		// left with Escape while a card swaps, the next opening still takes taps
+		kovcezi.gameObject.SetActive(true);
+		Host.Run(1);
+		Host.ClickAt(Vector3.zero);
+		Host.Key(KeyCode.Escape);
+		kovcezi.gameObject.SetActive(true);
+		Host.Run(1);
+		Host.ClickAt(Vector3.zero);
+		Host.Run(1);
+		Assert.Equal("2", kovcezi.ostaloKarataText1.text);
 	}
 
 	[Fact]
