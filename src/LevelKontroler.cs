@@ -392,7 +392,7 @@ public class LevelKontroler : MonoBehaviour {
 
         if (pokreniBrojac) {
             brojac = brojac - Time.deltaTime;
-            int BrojacZaokruzen = (int)(Mathf.CeilToInt(brojac));
+            int BrojacZaokruzen = Mathf.CeilToInt(brojac);
 
             hour = (int)(BrojacZaokruzen / 3600);
             min = ((int)(BrojacZaokruzen / 60)) % 60;
@@ -489,7 +489,7 @@ public class LevelKontroler : MonoBehaviour {
 
     private void PodesiSpecialOfferBrojac(int trenutnibrojac) {
         brojac = trenutnibrojac;
-        int BrojacZaokruzen = (int)(Mathf.CeilToInt(trenutnibrojac));
+        int BrojacZaokruzen = Mathf.CeilToInt(trenutnibrojac);
 
         hour = BrojacZaokruzen / 3600;
         min = ((int)(brojac / 60)) % 60;
