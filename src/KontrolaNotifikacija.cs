@@ -376,7 +376,7 @@ public class KontrolaNotifikacija : MonoBehaviour
             vremeDoNegativne = 0;
         }
 
-        int vreme = System.DateTime.Now.Hour; ;
+        int vreme = System.DateTime.Now.Hour;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
         if (((vreme + vremeDoNegativne/3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <=8)
@@ -414,7 +414,7 @@ public class KontrolaNotifikacija : MonoBehaviour
             vremeDoNegativne = 0;
         }
 
-        int vreme = System.DateTime.Now.Hour; ;
+        int vreme = System.DateTime.Now.Hour;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
         if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
@@ -449,7 +449,7 @@ public class KontrolaNotifikacija : MonoBehaviour
     {
         int vremeDoNegativne = (100 - (int)energijaSpavacaSoba) * sekundeZaPovecanjeSpavaca;
 
-        int vreme = System.DateTime.Now.Hour; ;
+        int vreme = System.DateTime.Now.Hour;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
         if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
@@ -486,7 +486,7 @@ public class KontrolaNotifikacija : MonoBehaviour
             vremeDoNegativne = 0;
         }
 
-        int vreme = System.DateTime.Now.Hour; ;
+        int vreme = System.DateTime.Now.Hour;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
         if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
@@ -523,7 +523,7 @@ public class KontrolaNotifikacija : MonoBehaviour
             vremeDoNegativne = 0;
         }
 
-        int vreme = System.DateTime.Now.Hour; ;
+        int vreme = System.DateTime.Now.Hour;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
         if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
@@ -560,7 +560,7 @@ public class KontrolaNotifikacija : MonoBehaviour
             vremeDoNegativne = 0;
         }
 
-        int vreme = System.DateTime.Now.Hour; ;
+        int vreme = System.DateTime.Now.Hour;
 
         //ako je sad noc preko broja za rad ili je kasnije od 22 i hoce negativnu energiju
         if (((vreme + vremeDoNegativne / 3600) % 24) >= 22 || ((vreme + vremeDoNegativne / 3600) % 24) <= 8)
