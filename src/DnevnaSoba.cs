@@ -709,12 +709,9 @@ public class DnevnaSoba : MonoBehaviour
         Texture2D slika = new Texture2D(512, 512, TextureFormat.RGB565, false);
         if (!string.IsNullOrEmpty(retrievePath) && File.Exists(retrievePath))
         {
-            if (File.Exists(retrievePath))
-            {
-                var fileData = File.ReadAllBytes(retrievePath);
+            var fileData = File.ReadAllBytes(retrievePath);
 
-                slika.LoadImage(fileData);
-            }
+            slika.LoadImage(fileData);
         }
         else
         {
