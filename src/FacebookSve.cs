@@ -32,11 +32,11 @@ public class FacebookSve : MonoBehaviour {
 
 	public DressCharacter logicDressUp;
 
-	public FacebookSve () {
+	void Awake () {
 
 		if (facebooksve == null) {
 			facebooksve = this;
-		} else {
+		} else if (facebooksve != this) {
 			Destroy(gameObject);
 		}	
 	}
